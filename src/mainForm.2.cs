@@ -1,0 +1,738 @@
+using System;
+using System.Drawing;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+namespace Commodore64
+{
+	public partial class mainForm : Form
+	{
+		private void DrawBalls()
+		{
+			// The typed program is rebuilt on every call, so only this run's random glyph choice
+			// appears in the listing.
+			textlist.Clear();
+			textlist.Add("10 PRINT \"" + heart.ToString() + "\"");
+			// The loop spans 1000 addresses, one per cell of the 40 by 25 pattern drawn after RUN.
+			textlist.Add("20 FOR T = 1024 TO 2023");
+			string c = ball.ToString(); //default
+			// Each branch below pairs a POKE code with the glyph drawn in the fill. Changing one
+			// side without the other makes the listing disagree with the pattern.
+			int c2 = rand.Next(0, 5); //0-4
+			if (c2 == 0)
+			{
+				textlist.Add("30 POKE T, 81");
+				c = ball.ToString();
+			}
+			if (c2 == 1)
+			{
+				textlist.Add("30 POKE T, 86");
+				c = dcross.ToString();
+			}
+			if (c2 == 2)
+			{
+				textlist.Add("30 POKE T, 87");
+				c = ball2.ToString();
+			}
+			if (c2 == 3)
+			{
+				textlist.Add("30 POKE T, 91");
+				c = cross.ToString();
+			}
+			if (c2 == 4)
+			{
+				textlist.Add("30 POKE T, 102");
+				c = blinker.ToString();
+			}
+			textlist.Add("40 NEXT T");
+			textlist.Add("50 GOTO 20");
+			// The cell index math below (textx / 14 - 2, texty / 15 - 2) depends on these start
+			// values. For example, textx 28 maps to column 0 and texty 30 to row 0.
+			textx = starttextx;
+			texty = starttexty;
+			// These are fresh 40 by 25 grids indexed [column, row]. Any typed or written line
+			// longer than 40 characters, or running past row 25, throws IndexOutOfRangeException.
+			screenarray = new string[40, 25];
+			colorarray = new string[40, 25];
+			for (int a = 0; a < 25; a++)
+			{
+				for (int i = 0; i < 40; i++)
+				{
+					screenarray[i, a] = " ";
+					colorarray[i, a] = setbackgroundcolor.ToString();
+				}
+			}
+			// This draws straight onto the form, outside Paint. It is what gets the characters on
+			// screen while this thread sleeps between them.
+			Graphics formGraphics = CreateGraphics();
+			//Color
+			if (setbackgroundcolor == 0)
+			{
+				backgroundcolor = blackcolor;
+				mySolidBrush = new SolidBrush(blackcolor);
+			}
+			if (setbackgroundcolor == 1)
+			{
+				backgroundcolor = whitecolor;
+				mySolidBrush = new SolidBrush(whitecolor);
+			}
+			if (setbackgroundcolor == 2)
+			{
+				backgroundcolor = redcolor;
+				mySolidBrush = new SolidBrush(redcolor);
+			}
+			if (setbackgroundcolor == 3)
+			{
+				backgroundcolor = cyancolor;
+				mySolidBrush = new SolidBrush(cyancolor);
+			}
+			if (setbackgroundcolor == 4)
+			{
+				backgroundcolor = purplecolor;
+				mySolidBrush = new SolidBrush(purplecolor);
+			}
+			if (setbackgroundcolor == 5)
+			{
+				backgroundcolor = greencolor;
+				mySolidBrush = new SolidBrush(greencolor);
+			}
+			if (setbackgroundcolor == 6)
+			{
+				backgroundcolor = bluecolor;
+				mySolidBrush = new SolidBrush(bluecolor);
+			}
+			if (setbackgroundcolor == 7)
+			{
+				backgroundcolor = yellowcolor;
+				mySolidBrush = new SolidBrush(yellowcolor);
+			}
+			if (setbackgroundcolor == 8)
+			{
+				backgroundcolor = orangecolor;
+				mySolidBrush = new SolidBrush(orangecolor);
+			}
+			if (setbackgroundcolor == 9)
+			{
+				backgroundcolor = browncolor;
+				mySolidBrush = new SolidBrush(browncolor);
+			}
+			if (setbackgroundcolor == 10)
+			{
+				backgroundcolor = lightredcolor;
+				mySolidBrush = new SolidBrush(lightredcolor);
+			}
+			if (setbackgroundcolor == 11)
+			{
+				backgroundcolor = darkgreycolor;
+				mySolidBrush = new SolidBrush(darkgreycolor);
+			}
+			if (setbackgroundcolor == 12)
+			{
+				backgroundcolor = greycolor;
+				mySolidBrush = new SolidBrush(greycolor);
+			}
+			if (setbackgroundcolor == 13)
+			{
+				backgroundcolor = lightgreencolor;
+				mySolidBrush = new SolidBrush(lightgreencolor);
+			}
+			if (setbackgroundcolor == 14)
+			{
+				backgroundcolor = lightbluecolor;
+				mySolidBrush = new SolidBrush(lightbluecolor);
+			}
+			if (setbackgroundcolor == 15)
+			{
+				backgroundcolor = lightgreycolor;
+				mySolidBrush = new SolidBrush(lightgreycolor);
+			}
+			//Color
+			formGraphics.FillRectangle(mySolidBrush, 30, 30, 565, 375);
+			drawString = "";
+			drawBrush = new SolidBrush(cursorcolor);
+			// The font must be installed. If it is not, GDI+ substitutes another font, and glyphs
+			// in the private-use range may not render.
+			Font drawFont = new Font("C64 Pro Mono", 11);
+			// rand.Next(2, 11) gives 2 to 10 blinks of 405 ms each, so the idle wait lasts 0.81 to
+			// 4.05 s.
+			int cursorrnd = rand.Next(2, 11);
+			for (int i = 0; i < cursorrnd; i++)
+			{
+				UpdateCursor();
+				Task.Delay(405).Wait();
+			}
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			// This clears the cell the cursor occupied before typing starts.
+			formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+			for (int j = 0; j < textlist.Count; j++)
+			{
+				string charms = textlist[j];
+				for (int k = 0; k < charms.Length; k++)
+				{
+					// The cursor block is painted one cell ahead (textx + 14) before the character
+					// is drawn. During the delay it sits where the next character will go.
+					mySolidBrush = new SolidBrush(cursorcolor);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					PointF drawPoint = new PointF(textx, texty);
+					formGraphics.DrawString(charms.Substring(k, 1), drawFont, drawBrush, drawPoint);
+					// A column step of 14 pixels and a row step of 15 pixels match the spacing
+					// used for drawing, so each drawn character lands in exactly one array cell.
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(k, 1);
+					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					textx += 13 + 1;
+					// Each keystroke takes 200 to 899 ms. The upper bound is exclusive.
+					int charrnd = rand.Next(200, 900);
+					Task.Delay(charrnd).Wait();
+					mySolidBrush = new SolidBrush(backgroundcolor);
+					// textx has already advanced here, so this fill erases the cursor block
+					// painted before the delay.
+					formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+				}
+				
+				//new line
+				textx = starttextx;
+				// Rows are 15 pixels apart. The index divisor 15 must change along with this step.
+				texty += 14 + 1;
+				//Cursor Wait
+				int cursorrnd2 = rand.Next(2, 11);
+				for (int i = 0; i < cursorrnd2; i++)
+				{
+					UpdateCursor();
+					Task.Delay(405).Wait();
+				}
+				
+				myPen = new Pen(cursorcolor);
+				mySolidBrush = new SolidBrush(backgroundcolor);
+				// This removes the last cursor blink left at the start of the new row.
+				formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+			}
+			
+			//RUN command
+			textlist.Clear();
+			textlist.Add("RUN");
+			for (int k = 0; k < textlist.Count; k++)
+			{
+				string charms = textlist[k];
+				for (int i = 0; i < charms.Length; i++)
+				{
+					mySolidBrush = new SolidBrush(cursorcolor);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					PointF drawPoint = new PointF(textx, texty);
+					formGraphics.DrawString(charms.Substring(i, 1), drawFont, drawBrush, drawPoint);
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(i, 1);
+					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					textx += 13 + 1;
+					int charrnd = rand.Next(200, 900);
+					Task.Delay(charrnd).Wait();
+					mySolidBrush = new SolidBrush(backgroundcolor);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+				}
+			}
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			// This wipes the program listing from the display only. screenarray still holds the
+			// typed text until ClearArray runs.
+			formGraphics.FillRectangle(mySolidBrush, 30, 30, 565, 375);
+			//Color
+			mySolidBrush = new SolidBrush(cursorcolor);
+			textx = starttextx;
+			texty = starttexty;
+			for (int a = 0; a < 25; a++)
+			{
+				for (int i = 0; i < 40; i++)
+				{
+					// The fill pattern is drawn without being stored in screenarray or colorarray.
+					// A repaint after the reset therefore does not bring it back.
+					PointF drawPoint = new PointF(textx, texty);
+					mySolidBrush = new SolidBrush(cursorcolor);
+					formGraphics.DrawString(c, drawFont, drawBrush, drawPoint);
+					textx += 13 + 1;
+					// Each of the 1000 cells waits at least 1 ms, and in practice often longer
+					// because of timer resolution. This is what makes the fill sweep visibly.
+					Task.Delay(1).Wait();
+				}
+				//new line
+				textx = starttextx;
+				texty += 14 + 1;
+			}
+			// Disposed before the long wait because no more drawing follows. Drawing on
+			// formGraphics after this point would throw.
+			formGraphics.Dispose();
+			Task.Delay(4000).Wait();
+			//reset to default screen
+			setbackgroundcolor = 6;
+			setbordercolor = 14;
+			setcursorcolor = 14;
+			ClearArray();
+			counter = 0;
+			pausecursor = 0;
+			hindex = 0;
+			vindex = 0;
+			Invalidate();
+		}
+		
+		private void GetDir()
+		{
+			// This method follows the same typing mechanics as DrawBalls. Only the text and the
+			// message sequence differ.
+			textlist.Clear();
+			textlist.Add("LOAD\"$\",8");
+			textx = starttextx;
+			texty = starttexty;
+			screenarray = new string[40, 25];
+			colorarray = new string[40, 25];
+			for (int a = 0; a < 25; a++)
+			{
+				for (int i = 0; i < 40; i++)
+				{
+					screenarray[i, a] = " ";
+					colorarray[i, a] = setbackgroundcolor.ToString();
+				}
+			}
+			Graphics formGraphics = CreateGraphics();
+			//Color
+			if (setbackgroundcolor == 0)
+			{
+				backgroundcolor = blackcolor;
+				mySolidBrush = new SolidBrush(blackcolor);
+			}
+			if (setbackgroundcolor == 1)
+			{
+				backgroundcolor = whitecolor;
+				mySolidBrush = new SolidBrush(whitecolor);
+			}
+			if (setbackgroundcolor == 2)
+			{
+				backgroundcolor = redcolor;
+				mySolidBrush = new SolidBrush(redcolor);
+			}
+			if (setbackgroundcolor == 3)
+			{
+				backgroundcolor = cyancolor;
+				mySolidBrush = new SolidBrush(cyancolor);
+			}
+			if (setbackgroundcolor == 4)
+			{
+				backgroundcolor = purplecolor;
+				mySolidBrush = new SolidBrush(purplecolor);
+			}
+			if (setbackgroundcolor == 5)
+			{
+				backgroundcolor = greencolor;
+				mySolidBrush = new SolidBrush(greencolor);
+			}
+			if (setbackgroundcolor == 6)
+			{
+				backgroundcolor = bluecolor;
+				mySolidBrush = new SolidBrush(bluecolor);
+			}
+			if (setbackgroundcolor == 7)
+			{
+				backgroundcolor = yellowcolor;
+				mySolidBrush = new SolidBrush(yellowcolor);
+			}
+			if (setbackgroundcolor == 8)
+			{
+				backgroundcolor = orangecolor;
+				mySolidBrush = new SolidBrush(orangecolor);
+			}
+			if (setbackgroundcolor == 9)
+			{
+				backgroundcolor = browncolor;
+				mySolidBrush = new SolidBrush(browncolor);
+			}
+			if (setbackgroundcolor == 10)
+			{
+				backgroundcolor = lightredcolor;
+				mySolidBrush = new SolidBrush(lightredcolor);
+			}
+			if (setbackgroundcolor == 11)
+			{
+				backgroundcolor = darkgreycolor;
+				mySolidBrush = new SolidBrush(darkgreycolor);
+			}
+			if (setbackgroundcolor == 12)
+			{
+				backgroundcolor = greycolor;
+				mySolidBrush = new SolidBrush(greycolor);
+			}
+			if (setbackgroundcolor == 13)
+			{
+				backgroundcolor = lightgreencolor;
+				mySolidBrush = new SolidBrush(lightgreencolor);
+			}
+			if (setbackgroundcolor == 14)
+			{
+				backgroundcolor = lightbluecolor;
+				mySolidBrush = new SolidBrush(lightbluecolor);
+			}
+			if (setbackgroundcolor == 15)
+			{
+				backgroundcolor = lightgreycolor;
+				mySolidBrush = new SolidBrush(lightgreycolor);
+			}
+			//Color
+			formGraphics.FillRectangle(mySolidBrush, 30, 30, 565, 375);
+			drawString = "";
+			drawBrush = new SolidBrush(cursorcolor);
+			Font drawFont = new Font("C64 Pro Mono", 11);
+			int cursorrnd = rand.Next(2, 11);
+			for (int i = 0; i < cursorrnd; i++)
+			{
+				UpdateCursor();
+				Task.Delay(405).Wait();
+			}
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+			for (int j = 0; j < textlist.Count; j++)
+			{
+				string charms = textlist[j];
+				for (int k = 0; k < charms.Length; k++)
+				{
+					mySolidBrush = new SolidBrush(cursorcolor);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					PointF drawPoint = new PointF(textx, texty);
+					formGraphics.DrawString(charms.Substring(k, 1), drawFont, drawBrush, drawPoint);
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(k, 1);
+					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					textx += 13 + 1;
+					int charrnd = rand.Next(200, 900);
+					Task.Delay(charrnd).Wait();
+					mySolidBrush = new SolidBrush(backgroundcolor);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+				}
+				
+				//new line
+				textx = starttextx;
+				texty += 14 + 1;
+			}
+			string tempstring;
+			tempstring = "SEARCHING FOR $";
+			textx = starttextx;
+			// texty was already advanced after the typed command, so this second step leaves one
+			// blank row before the message.
+			texty += 14 + 1;
+			for (int i = 0; i < tempstring.Length; i++)
+			{
+				// Each message is stored cell by cell first. textx is then reset so the whole
+				// string can be drawn once from the line start.
+				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				textx += 13 + 1;
+			}
+			textx = starttextx;
+			PointF drawPoint1 = new PointF(textx, texty);
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint1);
+			// This pause stands in for the disk search before LOADING appears.
+			Task.Delay(2000).Wait();
+			textx = starttextx;
+			texty += 14 + 1;
+			tempstring = "LOADING";
+			textx = starttextx;
+			for (int i = 0; i < tempstring.Length; i++)
+			{
+				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				textx += 13 + 1;
+			}
+			textx = starttextx;
+			PointF drawPoint2 = new PointF(textx, texty);
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint2);
+			textx = starttextx;
+			texty += 14 + 1;
+			// LOADING and READY. appear together with no pause between them.
+			tempstring = "READY.";
+			for (int i = 0; i < tempstring.Length; i++)
+			{
+				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				textx += 13 + 1;
+			}
+			textx = starttextx;
+			PointF drawPoint3 = new PointF(textx, texty);
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint3);
+			textx = starttextx;
+			texty += 14 + 1;
+			// The blink count is drawn fresh here and reused for the READY. after the listing.
+			int cursorrnd2 = rand.Next(2, 11);
+			for (int i = 0; i < cursorrnd2; i++)
+			{
+				UpdateCursor();
+				Task.Delay(405).Wait();
+			}
+			myPen = new Pen(cursorcolor);
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+			//Type LIST command
+			textlist.Clear();
+			textlist.Add("LIST");
+			for (int k = 0; k < textlist.Count; k++)
+			{
+				string charms = textlist[k];
+				for (int i = 0; i < charms.Length; i++)
+				{
+					mySolidBrush = new SolidBrush(cursorcolor);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					PointF drawPoint = new PointF(textx, texty);
+					formGraphics.DrawString(charms.Substring(i, 1), drawFont, drawBrush, drawPoint);
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(i, 1);
+					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					textx += 13 + 1;
+					int charrnd = rand.Next(200, 900);
+					Task.Delay(charrnd).Wait();
+					mySolidBrush = new SolidBrush(backgroundcolor);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+				}
+			}
+			// A one-second pause before the listing output, with no cursor shown.
+			Task.Delay(1000).Wait();
+			textx = starttextx;
+			texty += 14 + 1;
+			//result
+			char square = '\uE222';
+			char w1 = '\uE244';
+			char w2 = '\uE245';
+			char w3 = '\uE24D';
+			char w4 = '\uE24F';
+			char w5 = '\uE253';
+			char w6 = '\uE220';
+			char w7 = '\uE250';
+			char w8 = '\uE232';
+			char w9 = '\uE241';
+			tempstring = "0 " + square.ToString() + w1.ToString() + w2.ToString() + w3.ToString() + w4.ToString() + w5.ToString() + w6.ToString() + w6.ToString() + w6.ToString() + w6.ToString() + w6.ToString() + w6.ToString() + w6.ToString() + w6.ToString() + w6.ToString() + square.ToString() + w6.ToString() + w5.ToString() + w7.ToString() + w6.ToString() + w8.ToString() + w9.ToString();
+			textx = starttextx;
+			texty += 14 + 1;
+			for (int i = 0; i < tempstring.Length; i++)
+			{
+				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				textx += 13 + 1;
+			}
+			textx = starttextx;
+			PointF drawPoint4 = new PointF(textx, texty);
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint4);
+			textx = starttextx;
+			// Listing rows are padded with spaces so the quoted names and the file types line up
+			// in fixed columns.
+			tempstring = "1    \"DEMO LOADER\"    PRG";
+			textx = starttextx;
+			texty += 14 + 1;
+			for (int i = 0; i < tempstring.Length; i++)
+			{
+				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				textx += 13 + 1;
+			}
+			textx = starttextx;
+			PointF drawPoint5 = new PointF(textx, texty);
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint5);
+			textx = starttextx;
+			tempstring = "51   \"DEMO\"           PRG";
+			textx = starttextx;
+			texty += 14 + 1;
+			for (int i = 0; i < tempstring.Length; i++)
+			{
+				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				textx += 13 + 1;
+			}
+			textx = starttextx;
+			PointF drawPoint6 = new PointF(textx, texty);
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint6);
+			textx = starttextx;
+			texty += 14 + 1;
+			tempstring = "205 BLOCKS FREE.";
+			textx = starttextx;
+			for (int i = 0; i < tempstring.Length; i++)
+			{
+				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				textx += 13 + 1;
+			}
+			textx = starttextx;
+			PointF drawPoint7 = new PointF(textx, texty);
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint7);
+			textx = starttextx;
+			texty += 14 + 1;
+			tempstring = "READY.";
+			textx = starttextx;
+			for (int i = 0; i < tempstring.Length; i++)
+			{
+				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				textx += 13 + 1;
+			}
+			textx = starttextx;
+			PointF drawPoint8 = new PointF(textx, texty);
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint8);
+			textx = starttextx;
+			texty += 14 + 1;
+			cursorrnd2 = rand.Next(2, 11);
+			for (int i = 0; i < cursorrnd2; i++)
+			{
+				UpdateCursor();
+				Task.Delay(405).Wait();
+			}
+			mySolidBrush = new SolidBrush(backgroundcolor);
+			formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+			//Type LOAD command
+			textlist.Clear();
+			// The typed command is never followed by a newline. The screen is cleared after the
+			// pause instead.
+			textlist.Add("LOAD\"*\",8,1");
+			for (int k = 0; k < textlist.Count; k++)
+			{
+				string charms = textlist[k];
+				for (int i = 0; i < charms.Length; i++)
+				{
+					mySolidBrush = new SolidBrush(cursorcolor);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					PointF drawPoint = new PointF(textx, texty);
+					formGraphics.DrawString(charms.Substring(i, 1), drawFont, drawBrush, drawPoint);
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(i, 1);
+					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					textx += 13 + 1;
+					int charrnd = rand.Next(200, 900);
+					Task.Delay(charrnd).Wait();
+					mySolidBrush = new SolidBrush(backgroundcolor);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+				}
+			}
+			Task.Delay(2000).Wait();
+			//reset BACKGROUND
+			if (setbackgroundcolor == 0)
+			{
+				backgroundcolor = blackcolor;
+				mySolidBrush = new SolidBrush(blackcolor);
+			}
+			if (setbackgroundcolor == 1)
+			{
+				backgroundcolor = whitecolor;
+				mySolidBrush = new SolidBrush(whitecolor);
+			}
+			if (setbackgroundcolor == 2)
+			{
+				backgroundcolor = redcolor;
+				mySolidBrush = new SolidBrush(redcolor);
+			}
+			if (setbackgroundcolor == 3)
+			{
+				backgroundcolor = cyancolor;
+				mySolidBrush = new SolidBrush(cyancolor);
+			}
+			if (setbackgroundcolor == 4)
+			{
+				backgroundcolor = purplecolor;
+				mySolidBrush = new SolidBrush(purplecolor);
+			}
+			if (setbackgroundcolor == 5)
+			{
+				backgroundcolor = greencolor;
+				mySolidBrush = new SolidBrush(greencolor);
+			}
+			if (setbackgroundcolor == 6)
+			{
+				backgroundcolor = bluecolor;
+				mySolidBrush = new SolidBrush(bluecolor);
+			}
+			if (setbackgroundcolor == 7)
+			{
+				backgroundcolor = yellowcolor;
+				mySolidBrush = new SolidBrush(yellowcolor);
+			}
+			if (setbackgroundcolor == 8)
+			{
+				backgroundcolor = orangecolor;
+				mySolidBrush = new SolidBrush(orangecolor);
+			}
+			if (setbackgroundcolor == 9)
+			{
+				backgroundcolor = browncolor;
+				mySolidBrush = new SolidBrush(browncolor);
+			}
+			if (setbackgroundcolor == 10)
+			{
+				backgroundcolor = lightredcolor;
+				mySolidBrush = new SolidBrush(lightredcolor);
+			}
+			if (setbackgroundcolor == 11)
+			{
+				backgroundcolor = darkgreycolor;
+				mySolidBrush = new SolidBrush(darkgreycolor);
+			}
+			if (setbackgroundcolor == 12)
+			{
+				backgroundcolor = greycolor;
+				mySolidBrush = new SolidBrush(greycolor);
+			}
+			if (setbackgroundcolor == 13)
+			{
+				backgroundcolor = lightgreencolor;
+				mySolidBrush = new SolidBrush(lightgreencolor);
+			}
+			if (setbackgroundcolor == 14)
+			{
+				backgroundcolor = lightbluecolor;
+				mySolidBrush = new SolidBrush(lightbluecolor);
+			}
+			if (setbackgroundcolor == 15)
+			{
+				backgroundcolor = lightgreycolor;
+				mySolidBrush = new SolidBrush(lightgreycolor);
+			}
+			// Repaints the plain background before the pictures so that nothing typed shows around
+			// them.
+			formGraphics.FillRectangle(mySolidBrush, 30, 30, 565, 375);
+			Task.Delay(4000).Wait();
+			formGraphics.Dispose();
+			// Control.Invoke runs the lambda on the thread that owns the control, so the picture
+			// box changes happen on the UI thread regardless of which thread runs this method.
+			brivibex1pictureBox.Invoke(new MethodInvoker(() => {
+				// Each picture is brought to the front in turn, so it covers the previous ones
+				// instead of hiding them. All four stay visible until the final hide.
+				brivibex1pictureBox.BringToFront();
+				brivibex1pictureBox.Visible = true;
+			}));
+			Task.Delay(4000).Wait();
+			brivibex2pictureBox.Invoke(new MethodInvoker(() => {
+				brivibex2pictureBox.BringToFront();
+				brivibex2pictureBox.Visible = true;
+			}));
+			Task.Delay(4000).Wait();
+			brivibex3pictureBox.Invoke(new MethodInvoker(() => {
+				brivibex3pictureBox.BringToFront();
+				brivibex3pictureBox.Visible = true;
+			}));
+			Task.Delay(4000).Wait();
+			brivibex5pictureBox.Invoke(new MethodInvoker(() => {
+				brivibex5pictureBox.BringToFront();
+				brivibex5pictureBox.Visible = true;
+			}));
+			// The last picture stays up for 6 s, longer than the 4 s given to the others.
+			Task.Delay(6000).Wait();
+			// One Invoke is enough to hide all four boxes because they share the form's UI thread.
+			brivibex1pictureBox.Invoke(new MethodInvoker(() => {
+				brivibex1pictureBox.Visible = false;
+				brivibex2pictureBox.Visible = false;
+				brivibex3pictureBox.Visible = false;
+				brivibex5pictureBox.Visible = false;
+			}));
+			//reset to default screen
+			setbackgroundcolor = 6;
+			setbordercolor = 14;
+			setcursorcolor = 14;
+			ClearArray();
+			counter = 0;
+			pausecursor = 0;
+			hindex = 0;
+			vindex = 0;
+			Invalidate();
+		}
+	}
+}
