@@ -693,35 +693,35 @@ namespace Commodore64
 			formGraphics.Dispose();
 			// Control.Invoke runs the lambda on the thread that owns the control, so the picture
 			// box changes happen on the UI thread regardless of which thread runs this method.
-			brivibex1pictureBox.Invoke(new MethodInvoker(() => {
+			sachs1pictureBox.Invoke(new MethodInvoker(() => {
 				// Each picture is brought to the front in turn, so it covers the previous ones
 				// instead of hiding them. All four stay visible until the final hide.
-				brivibex1pictureBox.BringToFront();
-				brivibex1pictureBox.Visible = true;
+				sachs1pictureBox.BringToFront();
+				sachs1pictureBox.Visible = true;
 			}));
 			Task.Delay(4000).Wait();
-			brivibex2pictureBox.Invoke(new MethodInvoker(() => {
-				brivibex2pictureBox.BringToFront();
-				brivibex2pictureBox.Visible = true;
+			sachs2pictureBox.Invoke(new MethodInvoker(() => {
+				sachs2pictureBox.BringToFront();
+				sachs2pictureBox.Visible = true;
 			}));
 			Task.Delay(4000).Wait();
-			brivibex3pictureBox.Invoke(new MethodInvoker(() => {
-				brivibex3pictureBox.BringToFront();
-				brivibex3pictureBox.Visible = true;
+			sachs3pictureBox.Invoke(new MethodInvoker(() => {
+				sachs3pictureBox.BringToFront();
+				sachs3pictureBox.Visible = true;
 			}));
 			Task.Delay(4000).Wait();
-			brivibex5pictureBox.Invoke(new MethodInvoker(() => {
-				brivibex5pictureBox.BringToFront();
-				brivibex5pictureBox.Visible = true;
+			sachs5pictureBox.Invoke(new MethodInvoker(() => {
+				sachs5pictureBox.BringToFront();
+				sachs5pictureBox.Visible = true;
 			}));
 			// The last picture stays up for 6 s, longer than the 4 s given to the others.
 			Task.Delay(6000).Wait();
 			// One Invoke is enough to hide all four boxes because they share the form's UI thread.
-			brivibex1pictureBox.Invoke(new MethodInvoker(() => {
-				brivibex1pictureBox.Visible = false;
-				brivibex2pictureBox.Visible = false;
-				brivibex3pictureBox.Visible = false;
-				brivibex5pictureBox.Visible = false;
+			sachs1pictureBox.Invoke(new MethodInvoker(() => {
+				sachs1pictureBox.Visible = false;
+				sachs2pictureBox.Visible = false;
+				sachs3pictureBox.Visible = false;
+				sachs5pictureBox.Visible = false;
 			}));
 			//reset to default screen
 			setbackgroundcolor = 6;

@@ -104,7 +104,11 @@ namespace Commodore64
         private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.mainTimer.Stop(); // stop global timer
-            Application.Exit();
+            // Under Mono, Application.Exit raises FormClosing again with ApplicationExitCall.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+            {
+                Application.Exit();
+            }
         }
         
         private void ClearArray()
