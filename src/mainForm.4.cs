@@ -323,7 +323,7 @@ namespace Commodore64 {
         private void ChangeBorderColor1()
         {
             // Next(0, 16) gives a colour number from 0 to 15. A value of 10 to 15 takes two
-            // digits, which changes how much of the line the fixed backspace count keeps.
+            // digits, which makes the line one cell longer.
             setbordercolor = rand.Next(0, 16);
 
             textlist.Clear();
@@ -368,9 +368,9 @@ namespace Commodore64 {
             formGraphics.FillRectangle(mySolidBrush, textx - 2, texty, x2, y2);
             for (int i = 0; i < textlist.Count; i++)
             {
-                // Always erases exactly 8 cells. For colour 12 the line is 13 characters, so "POKE
-                // " is kept. For colour 5 it is 12 characters, so only "POKE" is kept.
-                for (int j = 8; j > 0; j--)
+                // Erases all but "POKE " (5 cells), so the retyped "53280,N" follows the space
+                // whether the colour number has one digit or two.
+                for (int j = textlist[0].Length - 5; j > 0; j--)
                 {
                     // Unlike the other methods, this loop draws and clears the cursor block on
                     // every step, including the last.

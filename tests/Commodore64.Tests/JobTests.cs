@@ -80,6 +80,16 @@ namespace Commodore64.Tests
         }
 
         [Test]
+        public void ChangeBorderColor1KeepsTheSpaceForAOneDigitColour()
+        {
+            using (var screen = new Screen())
+            {
+                screen.Set("rand", SeededFor(r => r.Next(0, 16) < 10));
+                AssertPoke(screen, "ChangeBorderColor1", "53280", "setbordercolor");
+            }
+        }
+
+        [Test]
         public void ClosingTheWindowStopsTheTimerAndEndsTheLoop()
         {
             var screen = new Screen(keepTimer: true);
