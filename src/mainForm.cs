@@ -626,6 +626,7 @@ namespace Commodore64
                 {
                     selectmodule = rand.Next(0, 30);
                 }
+                selectmoduleold = selectmodule;
                 
                 // Stops the cursor blink while a scene draws, so the blink fill cannot overwrite
                 // characters being typed at the same spot. Each scene sets this back to 0 at its
