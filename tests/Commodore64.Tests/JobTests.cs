@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -29,6 +30,14 @@ namespace Commodore64.Tests
         {
             Assert.AreEqual(0, screen.Get<int>("pausecursor"));
             Assert.AreEqual(0, screen.Get<int>("counter"));
+        }
+
+        /// <summary>Waits for a longer scene to end and checks that it ended on the start-up screen.</summary>
+        static void AssertEndsOnStartUpScreen(Screen screen, Task run, string scene)
+        {
+            screen.End(run, scene);
+            AssertStartUpScreen(screen);
+            AssertCursorHandedBack(screen);
         }
 
         /// <summary>Runs a scene that types at the cursor and checks the rows it leaves.</summary>
@@ -227,9 +236,7 @@ namespace Commodore64.Tests
                     StringAssert.StartsWith("30 POKE T, ", program[2], scene);
                     Assert.AreEqual("40 NEXT T", program[3], scene);
                     Assert.AreEqual("50 GOTO 20", program[4], scene);
-                    screen.End(run, scene);
-                    AssertStartUpScreen(screen);
-                    AssertCursorHandedBack(screen);
+                    AssertEndsOnStartUpScreen(screen, run, scene);
                 }
             }
         }
@@ -257,13 +264,11 @@ namespace Commodore64.Tests
                 Assert.AreEqual("205 BLOCKS FREE.", listing[10]);
                 Assert.AreEqual(Ready, listing[11]);
                 Assert.AreEqual("LOAD\"*\",8,1", listing[12]);
-                screen.End(run, "GetDir");
+                AssertEndsOnStartUpScreen(screen, run, "GetDir");
                 foreach (string picture in pictures)
                 {
                     Assert.IsFalse(screen.Get<PictureBox>(picture).Visible, picture);
                 }
-                AssertStartUpScreen(screen);
-                AssertCursorHandedBack(screen);
             }
         }
 
@@ -288,10 +293,8 @@ namespace Commodore64.Tests
                 Assert.IsTrue(screen.WaitFor(() => mouse.Visible));
                 Assert.IsTrue(screen.WaitFor(() => crash.Visible));
                 Assert.AreEqual(mouseY + 136, mouse.Location.Y, "the pointer moved down 136 px");
-                screen.End(run, "LoadGeos");
+                AssertEndsOnStartUpScreen(screen, run, "LoadGeos");
                 Assert.IsFalse(desktop.Visible || mouse.Visible || crash.Visible);
-                AssertStartUpScreen(screen);
-                AssertCursorHandedBack(screen);
             }
         }
 
@@ -304,9 +307,7 @@ namespace Commodore64.Tests
                 var run = screen.Start("AtariEmu");
                 Assert.IsTrue(screen.WaitFor(() => screen.Row(6) == "LOAD\"ATARIEMU\",8,1"));
                 Assert.IsTrue(screen.WaitFor(() => screen.Row(1) == ""), "the screen is wiped for the error");
-                screen.End(run, "AtariEmu");
-                AssertStartUpScreen(screen);
-                AssertCursorHandedBack(screen);
+                AssertEndsOnStartUpScreen(screen, run, "AtariEmu");
             }
         }
 
@@ -322,9 +323,7 @@ namespace Commodore64.Tests
                 Assert.AreEqual(13, screen.Get<int>("setbordercolor"));
                 Assert.IsTrue(screen.WaitFor(() => screen.Row(7) == "SYS 32800,123,45,6"));
                 Assert.IsTrue(screen.WaitFor(() => screen.Row(14) == "GO64" && screen.Row(15) == "ARE YOU SURE?Y"));
-                screen.End(run, "C128");
-                AssertStartUpScreen(screen);
-                AssertCursorHandedBack(screen);
+                AssertEndsOnStartUpScreen(screen, run, "C128");
             }
         }
 
@@ -339,10 +338,8 @@ namespace Commodore64.Tests
                 screen.Get<string[,]>("screenarray")[0, 6] = "X";
                 screen.Set("vindex", 135);
                 DateTime start = DateTime.Now;
-                screen.Run("Reset64");
+                AssertEndsOnStartUpScreen(screen, screen.Start("Reset64"), "Reset64");
                 Assert.GreaterOrEqual((DateTime.Now - start).TotalSeconds, 5, "the covered screen is held 5 s");
-                AssertStartUpScreen(screen);
-                AssertCursorHandedBack(screen);
             }
         }
 
