@@ -572,10 +572,13 @@ namespace Commodore64
 
             Task.Delay(7000).Wait();
 
+            // The pointer's start place, saved here and put back once the pointer is hidden.
+            int initialmousex = 0;
+            int initialmousey = 0;
             this.Invoke((MethodInvoker)delegate
            {
-               int initialmousex = geosmousepictureBox.Location.X;
-               int initialmousey = geosmousepictureBox.Location.Y;
+               initialmousex = geosmousepictureBox.Location.X;
+               initialmousey = geosmousepictureBox.Location.Y;
                // Steps i = 1..16 add up, so the pointer moves 1+2+...+16 = 136 px down in total.
                // Because this runs inside Invoke, each 100 ms wait blocks the UI thread, about 1.6
                // s in all.
@@ -592,9 +595,11 @@ namespace Commodore64
             {
                 geos2pictureBox.BringToFront();
                 geos2pictureBox.Visible = true;
-                // Hides the first desktop and the pointer once the second picture is in front.
+                // Hides the first desktop and the pointer once the second picture is in front, and
+                // puts the pointer back at its start place for the next run.
                 geos1pictureBox.Visible = false;
                 geosmousepictureBox.Visible = false;
+                geosmousepictureBox.Location = new Point(initialmousex, initialmousey);
 
             });
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -280,7 +281,7 @@ namespace Commodore64.Tests
                 PictureBox desktop = screen.Get<PictureBox>("geos1pictureBox");
                 PictureBox mouse = screen.Get<PictureBox>("geosmousepictureBox");
                 PictureBox crash = screen.Get<PictureBox>("geos2pictureBox");
-                int mouseY = mouse.Location.Y;
+                Point start = mouse.Location;
                 var run = screen.Start("LoadGeos");
                 Assert.IsTrue(screen.WaitFor(() => desktop.Visible));
                 string[] listing = screen.Rows(13);
@@ -290,11 +291,11 @@ namespace Commodore64.Tests
                 Assert.AreEqual("5 BLOCKS FREE.", listing[10]);
                 Assert.AreEqual("LOAD\"GEOS\",8,1", listing[12]);
                 StringAssert.StartsWith("BOOTING GEOS ...", listing[7]);
-                Assert.IsTrue(screen.WaitFor(() => mouse.Visible));
+                Assert.IsTrue(screen.WaitFor(() => mouse.Visible && mouse.Location.Y == start.Y + 136), "the pointer moves down 136 px");
                 Assert.IsTrue(screen.WaitFor(() => crash.Visible));
-                Assert.AreEqual(mouseY + 136, mouse.Location.Y, "the pointer moved down 136 px");
                 AssertEndsOnStartUpScreen(screen, run, "LoadGeos");
                 Assert.IsFalse(desktop.Visible || mouse.Visible || crash.Visible);
+                Assert.AreEqual(start, mouse.Location, "the pointer is back at its start place");
             }
         }
 
