@@ -83,6 +83,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint3);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             // Adding 15 px puts the next input on the row directly under READY.
             texty = texty + 15;
@@ -161,6 +162,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint3);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             // Moves to the row under READY. for the next input.
             texty = texty + 15;
@@ -247,6 +249,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint4);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             // The next input starts on the row under READY.
             texty = texty + 15;
@@ -301,6 +304,7 @@ namespace Commodore64
             // repaints.
             Task.Delay(5000).Wait();
             g.Dispose();
+            drawFont.Dispose();
             // The starting colour numbers are restored here and the grid is cleared before
             // Invalidate. The repaint then shows an empty screen in these colours.
             setbackgroundcolor = 6;
@@ -375,6 +379,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint3);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             // The next input starts on the row after READY.
             texty = texty + 15;
@@ -440,6 +445,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint3);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             texty = texty + 15;
             pausecursor = 0;
@@ -504,6 +510,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint3);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             texty = texty + 15;
             pausecursor = 0;
@@ -568,6 +575,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint3);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             texty = texty + 15;
             pausecursor = 0;
@@ -632,6 +640,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint3);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             texty = texty + 15;
             pausecursor = 0;
@@ -696,6 +705,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint3);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             texty = texty + 15;
             pausecursor = 0;
@@ -775,6 +785,7 @@ namespace Commodore64
             g.DrawString("READY.", drawFont, drawBrush, drawPoint4);
             //************************************
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             // The next input starts on the row under READY.
             texty = texty + 15;

@@ -256,6 +256,7 @@ namespace Commodore64
 			// Disposed before the long wait because no more drawing follows. Drawing on
 			// formGraphics after this point would throw.
 			formGraphics.Dispose();
+			drawFont.Dispose();
 			Task.Delay(4000).Wait();
 			//reset to default screen
 			setbackgroundcolor = 6;
@@ -691,6 +692,7 @@ namespace Commodore64
 			formGraphics.FillRectangle(mySolidBrush, 30, 30, 565, 375);
 			Task.Delay(4000).Wait();
 			formGraphics.Dispose();
+			drawFont.Dispose();
 			// Control.Invoke runs the lambda on the thread that owns the control, so the picture
 			// box changes happen on the UI thread regardless of which thread runs this method.
 			sachs1pictureBox.Invoke(new MethodInvoker(() => {

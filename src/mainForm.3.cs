@@ -553,6 +553,7 @@ namespace Commodore64
             // The drawing surface is released here. Everything after this point is done through
             // picture boxes on the UI thread.
             formGraphics.Dispose();
+            drawFont.Dispose();
 
             // Invoke is required because controls may only be touched from the thread that created
             // them.
@@ -579,15 +580,18 @@ namespace Commodore64
            {
                initialmousex = geosmousepictureBox.Location.X;
                initialmousey = geosmousepictureBox.Location.Y;
-               // Steps i = 1..16 add up, so the pointer moves 1+2+...+16 = 136 px down in total.
-               // Because this runs inside Invoke, each 100 ms wait blocks the UI thread, about 1.6
-               // s in all.
-               for (var i = 1; i < 17; i++)
-               {
-                   geosmousepictureBox.Location = new Point(geosmousepictureBox.Location.X, geosmousepictureBox.Location.Y + i);
-                   Task.Delay(100).Wait();
-               }
            });
+            // Steps i = 1..16 add up, so the pointer moves 1+2+...+16 = 136 px down in total.
+            // Each step is made on the UI thread and each 100 ms wait on this one, so the window
+            // repaints between the steps.
+            for (var i = 1; i < 17; i++)
+            {
+                this.Invoke((MethodInvoker)delegate
+                {
+                    geosmousepictureBox.Location = new Point(geosmousepictureBox.Location.X, geosmousepictureBox.Location.Y + i);
+                });
+                Task.Delay(100).Wait();
+            }
 
             Task.Delay(100).Wait();
 
@@ -720,6 +724,8 @@ namespace Commodore64
                 texty += 15;
                 Task.Delay(1000).Wait();
             }
+            formGraphics.Dispose();
+            drawFont.Dispose();
 
             // Holds the error screen before the defaults are restored.
             Task.Delay(6000).Wait();
@@ -894,6 +900,7 @@ namespace Commodore64
 
             // Drawing is finished here. Only the state the cursor uses is set after this point.
             formGraphics.Dispose();
+            drawFont.Dispose();
 
             textx = starttextx;
             texty = texty + 15;

@@ -161,6 +161,7 @@ namespace Commodore64 {
             mySolidBrush = new System.Drawing.SolidBrush(backgroundcolor);
             formGraphics.DrawString("READY.", drawFont, drawBrush, point2);
             formGraphics.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             // Leaves the cursor at the start of the row under READY. so the next command starts
             // there.
@@ -307,6 +308,7 @@ namespace Commodore64 {
             mySolidBrush = new System.Drawing.SolidBrush(backgroundcolor);
             formGraphics.DrawString("READY.", drawFont, drawBrush, point2);
             formGraphics.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             texty = texty + 15;
             pausecursor = 0;
@@ -433,6 +435,7 @@ namespace Commodore64 {
             mySolidBrush = new System.Drawing.SolidBrush(backgroundcolor);
             formGraphics.DrawString("READY.", drawFont, drawBrush, point2);
             formGraphics.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             texty = texty + 15;
             pausecursor = 0;
@@ -567,6 +570,7 @@ namespace Commodore64 {
             mySolidBrush = new System.Drawing.SolidBrush(backgroundcolor);
             formGraphics.DrawString("READY.", drawFont, drawBrush, point2);
             formGraphics.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             texty = texty + 15;
             pausecursor = 0;

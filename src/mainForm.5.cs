@@ -217,6 +217,7 @@ namespace Commodore64
             formGraphics.DrawString("READY.", drawFont, drawBrush, drawPoint3);
 
             formGraphics.Dispose();
+            drawFont.Dispose();
 
             textx = starttextx;
             // The next line begins one row under READY. hindex and vindex are copied from this
@@ -413,6 +414,7 @@ namespace Commodore64
             formGraphics.DrawString("READY.", drawFont, drawBrush, drawPoint3);
 
             formGraphics.Dispose();
+            drawFont.Dispose();
 
             textx = starttextx;
             texty += 15;
@@ -604,6 +606,7 @@ namespace Commodore64
             formGraphics.DrawString("READY.", drawFont, drawBrush, drawPoint3);
 
             formGraphics.Dispose();
+            drawFont.Dispose();
 
             textx = starttextx;
             texty += 15;
@@ -790,6 +793,7 @@ namespace Commodore64
             formGraphics.DrawString("READY.", drawFont, drawBrush, drawPoint3);
 
             formGraphics.Dispose();
+            drawFont.Dispose();
 
             textx = starttextx;
             texty += 15;

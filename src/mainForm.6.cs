@@ -179,6 +179,7 @@ namespace Commodore64
             mySolidBrush = new SolidBrush(backgroundcolor);
             g.DrawString("READY.", drawFont, drawBrush, drawPoint2);
             g.Dispose();
+            drawFont.Dispose();
             textx = starttextx;
             // The prompt goes on the row below READY.; hindex and vindex are set to that spot so
             // the cursor blinks there afterwards.
@@ -461,9 +462,8 @@ namespace Commodore64
                 textx = starttextx;
                 texty = texty + 15;
                 int randy = rand.Next(2, 11);
-                // This loop runs randx times; the randy drawn just above does not change the pause
-                // here.
-                for (int m = 0; m < randx; m++)
+                // The cursor blinks randy times after each line, so the pause varies per line.
+                for (int m = 0; m < randy; m++)
                 {
                     UpdateCursor();
                     Task.Delay(405).Wait();
@@ -648,6 +648,7 @@ namespace Commodore64
                 texty += 15;
             }
             g.Dispose();
+            drawFont.Dispose();
             // Holds the filled screen for four seconds before the reset.
             Task.Delay(4000).Wait();
             // Resets to code 6 for the background and code 14 for the border and text, then clears

@@ -162,6 +162,9 @@ namespace Commodore64
         {
             // Create a Graphics object
             Graphics drawGraphics = this.CreateGraphics();
+            // The repaint draws with its own brushes, text and cell position, so a scene typing on
+            // a worker thread keeps its mySolidBrush, drawBrush, drawString, textx and texty.
+            SolidBrush mySolidBrush = new SolidBrush(bordercolor);
             
             // Colour codes 0 to 15 map to the 16-entry palette fields. A value outside 0 to 15
             // leaves the previous colour in place.
@@ -445,16 +448,16 @@ namespace Commodore64
             // 14 px (560) and 25 rows of 15 px (375).
             drawGraphics.FillRectangle(mySolidBrush, 30, 30, 565, 375); // sets up text area and cover up existing text area etc etc etc
             
-            drawString = "";
+            string drawString = "";
 
           
             // Create a Brush object to draw with
-            drawBrush = new SolidBrush(cursorcolor);
+            SolidBrush drawBrush = new SolidBrush(cursorcolor);
 
             Font font = new Font("C64 Pro Mono", 11);
             
-            textx = starttextx;
-            texty = starttexty;
+            int paintx = starttextx;
+            int painty = starttexty;
             
             for (int j = 0; j < 25; j++)
             {
@@ -547,32 +550,37 @@ namespace Commodore64
                     
                     // Cell (i, j) is drawn at pixel (28 + 14·i, 30 + 15·j). For example, cell (6,
                     // 5) is at (112, 105).
-                    PointF drawPoint = new PointF(textx, texty);
+                    PointF drawPoint = new PointF(paintx, painty);
                     
                     drawGraphics.DrawString(drawString, font, drawBrush, drawPoint);
-                    textx = textx + xspace;
+                    paintx = paintx + xspace;
                 }
                 
-                texty = texty + yspace;
-                textx = starttextx;
+                painty = painty + yspace;
+                paintx = starttextx;
             }
             
-            textx = starttextx;
-            // With no stored row, the cursor goes to y = 120, which is grid row 6 (120 / 15 - 2),
-            // the line just below "READY." on row 5.
-            texty = starttexty*4;
-            
-            // When vindex is set, the cursor returns to where the last scene left it instead of
-            // the default row.
-            if (vindex != 0)
+            // The cursor is placed only while no scene runs; a running scene moves it itself.
+            if (pausecursor == 0)
             {
-                texty = vindex;
+                textx = starttextx;
+                // With no stored row, the cursor goes to y = 120, which is grid row 6 (120 / 15 -
+                // 2), the line just below "READY." on row 5.
+                texty = starttexty*4;
+                
+                // When vindex is set, the cursor returns to where the last scene left it instead
+                // of the default row.
+                if (vindex != 0)
+                {
+                    texty = vindex;
+                }
             }
             
             
 
             // Dispose of objects
             drawGraphics.Dispose();
+            font.Dispose();
             
         }
 
@@ -901,6 +909,7 @@ namespace Commodore64
 
             // Dispose of objects
             drawGraphics.Dispose();
+            font.Dispose();
             
             textx = starttextx;
             // The cursor moves to the row after "READY.", row 10 (y 180) in the example. It is
@@ -1000,6 +1009,7 @@ namespace Commodore64
 
             // Dispose of objects
             drawGraphics.Dispose();
+            font.Dispose();
             
             textx = starttextx;
             texty = texty + 15;
@@ -1023,6 +1033,7 @@ namespace Commodore64
                 
                 mySolidBrush = new SolidBrush(cursorcolor);
                 myGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+                myGraphics.Dispose();
                 
                 drawcursor = 1;
             }
@@ -1033,6 +1044,7 @@ namespace Commodore64
                 
                 mySolidBrush = new SolidBrush(backgroundcolor);
                 myGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
+                myGraphics.Dispose();
                 
                 drawcursor = 0;
             }

@@ -806,10 +806,6 @@ namespace Commodore64
 
             textx = textxabs;
             texty = textyabs;
-            // Starts one pixel above the first row. The row index is worked out by integer
-            // division, so (−1) / yspace truncates to 0 in C#, and the first credit line still
-            // lands in row 0.
-            texty -= 1;
             // These characters come from the Unicode private use area. They only show as intended
             // in the C64 Pro Mono font set on drawFont.
             char RVSON = (char)0xe220;
@@ -1161,6 +1157,7 @@ namespace Commodore64
             // The Graphics from CreateGraphics is released here. All later drawing comes from the
             // repaint that Invalidate requests.
             g.Dispose();
+            drawFont.Dispose();
 
             
             Application.DoEvents();

@@ -100,6 +100,9 @@ namespace Commodore64.Tests
                 screen.Set("counter", screen.Get<int>("counterindex") - 1);
                 screen.Tick();
                 Assert.AreEqual(1, screen.Get<int>("pausecursor"));
+                // A repaint while the scene types, as when the window is uncovered, leaves its cursor.
+                Assert.IsTrue(screen.WaitFor(() => screen.Row(6).Length > 3));
+                screen.Ui(screen.Form.Refresh);
                 Assert.IsTrue(screen.WaitFor(() => screen.Get<int>("pausecursor") == 0 && screen.Get<int>("counter") == 0));
                 Assert.AreEqual("PRINT \"HELLO WORLD\"", screen.Row(6));
                 Assert.AreEqual(4, screen.Get<int>("selectmoduleold"), "the scene started is the last one now");
@@ -323,7 +326,7 @@ namespace Commodore64.Tests
                 Assert.AreEqual(11, screen.Get<int>("setbackgroundcolor"));
                 Assert.AreEqual(13, screen.Get<int>("setbordercolor"));
                 Assert.IsTrue(screen.WaitFor(() => screen.Row(7) == "SYS 32800,123,45,6"));
-                Assert.IsTrue(screen.WaitFor(() => screen.Row(14) == "GO64" && screen.Row(15) == "ARE YOU SURE?Y"));
+                Assert.IsTrue(screen.WaitFor(() => screen.Row(15) == "GO64" && screen.Row(16) == "ARE YOU SURE?Y"));
                 AssertEndsOnStartUpScreen(screen, run, "C128");
             }
         }
