@@ -282,20 +282,18 @@ namespace Commodore64
 
             // Private-use characters in the range the C64 Pro Mono font maps. They are drawn
             // exactly as they stand to form the disk header line.
-            char reversectrl = '\xE222';
-            char reverse = '\xE244';
-            char resetctrl = '\xE245';
-            char shift = '\xE247';
-            char rightctrl = '\xE24D';
-            char offctrl = '\xE24F';
-            char liststopctrl = '\xE253';
-            char cursordown = '\xE220';
-            char menuicon = '\xE250';
-            char over = '\xE232';
-            char cursorspaces = '\xE241';
+            char unicodquote = '\xE222';
+            char unicodE = '\xE245';
+            char unicodG = '\xE247';
+            char unicodO = '\xE24F';
+            char unicodS = '\xE253';
+            char unicodspace = '\xE220';
+            char unicodP = '\xE250';
+            char unicod2 = '\xE232';
+            char unicodA = '\xE241';
             // Each char here takes one cell, so this header line is 24 cells long and still fits
             // inside the 40 columns.
-            s = "0 " + reversectrl + shift + resetctrl + offctrl + liststopctrl + cursordown + cursordown + cursordown + cursordown + cursordown + cursordown + cursordown + cursordown + cursordown + cursordown + reversectrl + cursordown + liststopctrl + menuicon + cursordown + over + cursorspaces;
+            s = "0 " + unicodquote + unicodG + unicodE + unicodO + unicodS + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodquote + unicodspace + unicodS + unicodP + unicodspace + unicod2 + unicodA;
 
             textx = starttextx;
             texty = texty + 15;

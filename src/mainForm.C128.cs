@@ -808,10 +808,10 @@ namespace Commodore64
             texty = textyabs;
             // These characters come from the Unicode private use area. They only show as intended
             // in the C64 Pro Mono font set on drawFont.
-            char RVSON = (char)0xe220;
-            char CRSRUPR = (char)0xe32E; // UP
-            char CRSRDWR = (char)0xe22C; // DOWN
-            char HOME = (char)0xe227; // HOME.
+            char unicodspace = (char)0xe220;
+            char unicodperiod = (char)0xe32E;
+            char unicodcomma = (char)0xe22C;
+            char unicodapostrophe = (char)0xe227;
             char unicodB = (char)0xe242;
             char unicodL = (char)0xe24c;
             char unicodaa = (char)0xe341;
@@ -834,10 +834,10 @@ namespace Commodore64
 
             // Each char adds one cell, so this line is 10 cells wide. Together with line1, line2
             // and line3 it comes to 10 + 3 + 4 + 6 = 23 cells.
-            string creditString = "" + RVSON + RVSON + RVSON + unicodB + unicodrr + unicodoo + unicoduu + unicodgg + unicodhh + unicodtt;
-            string line1 = "" + RVSON + unicodtt + unicodoo;
-            string line2 = "" + RVSON + unicodyy + unicodoo + unicoduu;
-            string line3 = "" + RVSON + unicodbb + unicodyy + CRSRUPR + CRSRUPR + CRSRUPR;
+            string creditString = "" + unicodspace + unicodspace + unicodspace + unicodB + unicodrr + unicodoo + unicoduu + unicodgg + unicodhh + unicodtt;
+            string line1 = "" + unicodspace + unicodtt + unicodoo;
+            string line2 = "" + unicodspace + unicodyy + unicodoo + unicoduu;
+            string line3 = "" + unicodspace + unicodbb + unicodyy + unicodperiod + unicodperiod + unicodperiod;
             creditString = creditString + line1 + line2 + line3;
             string line4 = "Software:";
             string line5 = " Alan Marsh";
@@ -849,11 +849,11 @@ namespace Commodore64
             string line11 = " Paul Renner";
             // This line holds 27 characters, which fits the 40-column row limit. Each char takes
             // one grid cell.
-            string line12 = "" + unicodL + unicodii + unicodnn + unicodkk + RVSON + unicodaa + unicodrr + unicodmm + unicodss + CRSRDWR + RVSON + unicoddd + unicodoo + unicodnn + HOME + unicodtt + RVSON + unicodmm + unicodaa + unicodkk + unicodee + RVSON + unicodtt + unicodhh + unicodee + unicodmm + CRSRUPR;
+            string line12 = "" + unicodL + unicodii + unicodnn + unicodkk + unicodspace + unicodaa + unicodrr + unicodmm + unicodss + unicodcomma + unicodspace + unicoddd + unicodoo + unicodnn + unicodapostrophe + unicodtt + unicodspace + unicodmm + unicodaa + unicodkk + unicodee + unicodspace + unicodtt + unicodhh + unicodee + unicodmm + unicodperiod;
 
             somestring = creditString;
-            // Every character, including the control glyphs, is drawn as a plain glyph in its own
-            // cell. Nothing here acts on cursor movement.
+            // Every character, the private-use ones included, is drawn as a plain glyph in its own
+            // cell.
             for (int s = 0; s < somestring.Length; s++)
             {
                 screenarray[(textx - textxabs) / xspace, (texty - textyabs) / yspace] = somestring.Substring(s, 1);
