@@ -89,9 +89,9 @@ namespace Commodore64
 
                     // The 200 to 899 ms pauses imitate slow typing. Erasing uses a shorter 100 to
                     // 199 ms range.
-                    int answer = rand.Next(200, 900);
+                    int waitms = rand.Next(200, 900);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -131,9 +131,9 @@ namespace Commodore64
                     // textx is back at the start column.
                     textx -= 14;
 
-                    int answer = rand.Next(100, 200);
+                    int waitms = rand.Next(100, 200);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     if (i > 1)
                     {
@@ -167,9 +167,9 @@ namespace Commodore64
 
                     textx += 14;
 
-                    int answer = rand.Next(200, 900);
+                    int waitms = rand.Next(200, 900);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -300,9 +300,9 @@ namespace Commodore64
 
                     textx += 14;
 
-                    int answer = rand.Next(200, 900);
+                    int waitms = rand.Next(200, 900);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -336,9 +336,9 @@ namespace Commodore64
 
                     textx -= 14;
 
-                    int answer = rand.Next(100, 200);
+                    int waitms = rand.Next(100, 200);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     if (i > 1)
                     {
@@ -372,9 +372,9 @@ namespace Commodore64
 
                     textx += 14;
 
-                    int answer = rand.Next(200, 900);
+                    int waitms = rand.Next(200, 900);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -493,9 +493,9 @@ namespace Commodore64
 
                     textx += 14;
 
-                    int answer = rand.Next(200, 900);
+                    int waitms = rand.Next(200, 900);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -528,9 +528,9 @@ namespace Commodore64
 
                     textx -= 14;
 
-                    int answer = rand.Next(100, 200);
+                    int waitms = rand.Next(100, 200);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     if (i > 1)
                     {
@@ -564,9 +564,9 @@ namespace Commodore64
 
                     textx += 14;
 
-                    int answer = rand.Next(200, 900);
+                    int waitms = rand.Next(200, 900);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -692,9 +692,9 @@ namespace Commodore64
 
                     textx += 14;
 
-                    int answer = rand.Next(200, 900);
+                    int waitms = rand.Next(200, 900);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -727,9 +727,9 @@ namespace Commodore64
 
                     textx -= 14;
 
-                    int answer = rand.Next(100, 200);
+                    int waitms = rand.Next(100, 200);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     if (i > 1)
                     {
@@ -764,9 +764,9 @@ namespace Commodore64
 
                     textx += 14;
 
-                    int answer = rand.Next(200, 900);
+                    int waitms = rand.Next(200, 900);
 
-                    Task.Delay(answer).Wait();
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);

@@ -135,10 +135,10 @@ namespace Commodore64
 
             // Next's upper bound is exclusive, so the cursor blinks 2 to 10 times. At 405 ms each,
             // that is an idle wait of about 0.8 to 4.05 s before typing.
-            var ii = rand.Next(2, 11);
+            var cursorrnd = rand.Next(2, 11);
 
 
-            for (var i = 0; i < ii; i++)
+            for (var i = 0; i < cursorrnd; i++)
             {
                 UpdateCursor();
                 Task.Delay(405).Wait();
@@ -167,8 +167,8 @@ namespace Commodore64
                     colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     // Random keystroke gap of 200 to 899 ms, so the typing looks like a person's.
-                    var rr = rand.Next(200, 900);
-                    Task.Delay(rr).Wait();
+                    var waitms = rand.Next(200, 900);
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new SolidBrush(backgroundcolor);
                     // Removes the cursor block left one cell ahead, now that textx has moved onto
@@ -241,9 +241,9 @@ namespace Commodore64
             textx = starttextx;
             texty = texty + 15;
 
-            ii = rand.Next(2, 11);
+            cursorrnd = rand.Next(2, 11);
 
-            for (var i = 0; i < ii; i++)
+            for (var i = 0; i < cursorrnd; i++)
             {
                 UpdateCursor();
                 Task.Delay(405).Wait();
@@ -266,8 +266,8 @@ namespace Commodore64
                     screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
                     colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
-                    var rr = rand.Next(200, 900);
-                    Task.Delay(rr).Wait();
+                    var waitms = rand.Next(200, 900);
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new SolidBrush(backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -387,13 +387,13 @@ namespace Commodore64
             mySolidBrush = new SolidBrush(backgroundcolor);
             formGraphics.DrawString(s, drawFont, drawBrush, drawPoint2);
 
-            ii = rand.Next(2, 11);
+            cursorrnd = rand.Next(2, 11);
 
             // Moves down a row first, so the cursor blinks on the line under READY.
             textx = starttextx;
             texty = texty + 15;
 
-            for (var i = 0; i < ii; i++)
+            for (var i = 0; i < cursorrnd; i++)
             {
                 UpdateCursor();
                 Task.Delay(405).Wait();
@@ -416,8 +416,8 @@ namespace Commodore64
                     screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
                     colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
-                    var rr = rand.Next(200, 900);
-                    Task.Delay(rr).Wait();
+                    var waitms = rand.Next(200, 900);
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new SolidBrush(backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -647,9 +647,9 @@ namespace Commodore64
 
             // Blinks 2 to 10 times at 405 ms each before typing starts, the same as the other
             // scripts.
-            var ii = rand.Next(2, 11);
+            var cursorrnd = rand.Next(2, 11);
 
-            for (var i = 0; i < ii; i++)
+            for (var i = 0; i < cursorrnd; i++)
             {
                 UpdateCursor();
                 Task.Delay(405).Wait();
@@ -669,8 +669,8 @@ namespace Commodore64
                     screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
                     colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
-                    var rr = rand.Next(200, 900);
-                    Task.Delay(rr).Wait();
+                    var waitms = rand.Next(200, 900);
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new SolidBrush(backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -756,24 +756,24 @@ namespace Commodore64
             textlist.Clear();
             // Picks one of five typos. All of them are 19 characters long, the same as the correct
             // line.
-            int pp = rand.Next(0, 5);
-            if (pp == 0)
+            int randomtype = rand.Next(0, 5);
+            if (randomtype == 0)
             {
                 textlist.Add("PRONT \"HELLO WORLD\"");
             }
-            if (pp == 1)
+            if (randomtype == 1)
             {
                 textlist.Add("PTINT \"HELLO WORLD\"");
             }
-            if (pp == 2)
+            if (randomtype == 2)
             {
                 textlist.Add("PPINT \"HELLO WORLD\"");
             }
-            if (pp == 3)
+            if (randomtype == 3)
             {
                 textlist.Add("PRIMT \"HELLO WORLD\"");
             }
-            if (pp == 4)
+            if (randomtype == 4)
             {
                 textlist.Add("PRINR \"HELLO WORLD\"");
             }
@@ -797,8 +797,8 @@ namespace Commodore64
                     screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
                     colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
-                    var rr = rand.Next(200, 900);
-                    Task.Delay(rr).Wait();
+                    var waitms = rand.Next(200, 900);
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new SolidBrush(backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -825,8 +825,8 @@ namespace Commodore64
                     colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = " ";
                     textx = textx - 14;
                     // Deleting is faster than typing, with gaps of 100 to 199 ms.
-                    var rr = rand.Next(100, 200);
-                    Task.Delay(rr).Wait();
+                    var waitms = rand.Next(100, 200);
+                    Task.Delay(waitms).Wait();
 
                     // On the last step the cursor block is left in place, so the retyping starts
                     // with a visible cursor.
@@ -855,8 +855,8 @@ namespace Commodore64
                     screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
                     colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
-                    var rr = rand.Next(200, 900);
-                    Task.Delay(rr).Wait();
+                    var waitms = rand.Next(200, 900);
+                    Task.Delay(waitms).Wait();
 
                     mySolidBrush = new SolidBrush(backgroundcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);

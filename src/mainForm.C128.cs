@@ -84,8 +84,8 @@ namespace Commodore64
             }
             // Cursor blinks 2 to 10 times, at 405 ms each, before the answer appears, so the pause
             // is roughly 0.8 to 4 s.
-            int reducer2 = rand.Next(2, 11);
-            for (int x = 0; x < reducer2; x++)
+            int cursorrnd = rand.Next(2, 11);
+            for (int x = 0; x < cursorrnd; x++)
             {
                 UpdateCursor();
                 Thread.Sleep(405);
@@ -104,8 +104,8 @@ namespace Commodore64
                 g.DrawString(somestring.Substring(s, 1), drawFont, drawBrush, sp);
                 textx = textx + xspace;
             }
-            reducer2 = rand.Next(2, 5);
-            for (int x = 0; x < reducer2; x++)
+            cursorrnd = rand.Next(2, 5);
+            for (int x = 0; x < cursorrnd; x++)
             {
                 UpdateCursor();
                 Thread.Sleep(405);
@@ -515,8 +515,8 @@ namespace Commodore64
             texty = texty + yspace;
             texty = texty + yspace;
             // A longer pause, 5 to 10 blinks, comes before the next command is typed.
-            reducer2 = rand.Next(5, 11);
-            for (int x = 0; x < reducer2; x++)
+            cursorrnd = rand.Next(5, 11);
+            for (int x = 0; x < cursorrnd; x++)
             {
 
                 UpdateCursor();
@@ -552,8 +552,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 7, texty, x2, y2);
                 }
             }
-            reducer2 = rand.Next(2, 11);
-            for (int x = 0; x < reducer2; x++)
+            cursorrnd = rand.Next(2, 11);
+            for (int x = 0; x < cursorrnd; x++)
             {
                 UpdateCursor();
                 Thread.Sleep(405);
@@ -995,8 +995,8 @@ namespace Commodore64
             // Typing for the next command starts on the row under ready.
             texty = texty + yspace;
             // The longest pause in the sequence, 10 to 19 blinks, keeps the credits on screen.
-            reducer2 = rand.Next(10, 20);
-            for (int x = 0; x < reducer2; x++)
+            cursorrnd = rand.Next(10, 20);
+            for (int x = 0; x < cursorrnd; x++)
             {
 
                 UpdateCursor();
@@ -1045,8 +1045,8 @@ namespace Commodore64
                 g.DrawString(somestring.Substring(s, 1), drawFont, drawBrush, sp);
                 textx = textx + xspace;
             }
-            reducer2 = rand.Next(2, 11);
-            for (int x = 0; x < reducer2; x++)
+            cursorrnd = rand.Next(2, 11);
+            for (int x = 0; x < cursorrnd; x++)
             {
                 UpdateCursor();
                 Thread.Sleep(405);
@@ -1062,8 +1062,8 @@ namespace Commodore64
                 g.DrawString(somestring.Substring(s, 1), drawFont, drawBrush, sp);
                 textx = textx + xspace;
             }
-            reducer2 = rand.Next(2, 11);
-            for (int x = 0; x < reducer2; x++)
+            cursorrnd = rand.Next(2, 11);
+            for (int x = 0; x < cursorrnd; x++)
             {
                 UpdateCursor();
                 Thread.Sleep(405);

@@ -13,64 +13,64 @@ namespace Commodore64
             textlist.Clear();
             // Next(0, 15) yields 0 to 14, one value per branch below. Adding a variant means
             // raising the upper bound, or the new branch is never reached.
-            int selectBAT = rand.Next(0, 15);
-            if (selectBAT == 0)
+            int randomtype = rand.Next(0, 15);
+            if (randomtype == 0)
             {
                 textlist.Add("OPEM 15,8,15,\"N:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 1)
+            if (randomtype == 1)
             {
                 textlist.Add("OPSN 15,9,15,\"N:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 2)
+            if (randomtype == 2)
             {
                 textlist.Add("OPEN 15,7,15,\"N:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 3)
+            if (randomtype == 3)
             {
                 textlist.Add("OPEN 15,8,15,\"M:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 4)
+            if (randomtype == 4)
             {
                 textlist.Add("PPEN 15,8,15,\"N:MyDisk,01\":COLSE 15");
             }
-            if (selectBAT == 5)
+            if (randomtype == 5)
             {
                 textlist.Add("OOEN 15,8,15,\"N:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 6)
+            if (randomtype == 6)
             {
                 textlist.Add("OOEN 15,8,17,\"N:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 7)
+            if (randomtype == 7)
             {
                 textlist.Add("OPNN 15,8,15,\"N:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 8)
+            if (randomtype == 8)
             {
                 textlist.Add("OPEN 15,8,15,\"N:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 9)
+            if (randomtype == 9)
             {
                 textlist.Add("OPEN 15,8,15,\"X:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 10)
+            if (randomtype == 10)
             {
                 textlist.Add("OPAN 11,8,15,\"N:MyDisk,01\":VLOSE 15");
             }
-            if (selectBAT == 11)
+            if (randomtype == 11)
             {
                 textlist.Add("PPEN 15,8,15,\"N:MyDisk,01\":COOSE 15");
             }
-            if (selectBAT == 12)
+            if (randomtype == 12)
             {
                 textlist.Add("OPEN 15,7,14,\"N:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 13)
+            if (randomtype == 13)
             {
                 textlist.Add("OPEB 14,8,15,\"N:MyDisk,01\":CLOSE 15");
             }
-            if (selectBAT == 14)
+            if (randomtype == 14)
             {
                 textlist.Add("OPWN 15,7,15,\"N:MyDisk,01\":CLOES 15");
             }
@@ -194,24 +194,24 @@ namespace Commodore64
         {
             textlist.Clear();
             // Next(0, 5) yields 0 to 4, matching the five mistyped PRINT variants.
-            int rand10 = rand.Next(0, 5);
-            if (rand10 == 0)
+            int randomtype = rand.Next(0, 5);
+            if (randomtype == 0)
             {
                 textlist.Add("10 PPINT \"" + heart + "\"");
             }
-            if (rand10 == 1)
+            if (randomtype == 1)
             {
                 textlist.Add("10 PRITT \"" + heart + "\"");
             }
-            if (rand10 == 2)
+            if (randomtype == 2)
             {
                 textlist.Add("10 PRINY \"" + heart + "\"");
             }
-            if (rand10 == 3)
+            if (randomtype == 3)
             {
                 textlist.Add("10 PRONT \"" + heart + "\"");
             }
-            if (rand10 == 4)
+            if (randomtype == 4)
             {
                 textlist.Add("10 PRUNT \"" + heart + "\"");
             }
@@ -322,8 +322,8 @@ namespace Commodore64
             Font drawFont = new Font("C64 Pro Mono", 11);
             // Next(2, 11) gives 2 to 10 cursor blinks of 405 ms each before typing, a pause of
             // roughly 0.8 to 4 seconds.
-            int randx = rand.Next(2, 11);
-            for (int i = 0; i < randx; i++)
+            int cursorrnd = rand.Next(2, 11);
+            for (int i = 0; i < cursorrnd; i++)
             {
                 UpdateCursor();
                 Task.Delay(405).Wait();
@@ -404,38 +404,38 @@ namespace Commodore64
             textlist.Clear();
             // 1024 to 2023 is 1000 addresses, one per cell of the 40×25 screen.
             textlist.Add("20 FOR T = 1024 TO 2023");
-            // loopTo is the character drawn in every cell during the RUN fill. It is chosen
+            // fillchar is the character drawn in every cell during the RUN fill. It is chosen
             // together with the POKE line so the typed code and the fill agree.
-            string loopTo = ball.ToString();
-            rand10 = rand.Next(0, 5);
-            if (rand10 == 0)
+            string fillchar = ball.ToString();
+            randomtype = rand.Next(0, 5);
+            if (randomtype == 0)
             {
                 textlist.Add("30 POKE T, 81");
-                loopTo = ball.ToString();
+                fillchar = ball.ToString();
             }
-            if (rand10 == 1)
+            if (randomtype == 1)
             {
                 textlist.Add("30 POKE T, 86");
-                loopTo = dcross.ToString();
+                fillchar = dcross.ToString();
             }
-            if (rand10 == 2)
+            if (randomtype == 2)
             {
                 textlist.Add("30 POKE T, 87");
-                loopTo = ball2.ToString();
+                fillchar = ball2.ToString();
             }
-            if (rand10 == 3)
+            if (randomtype == 3)
             {
                 textlist.Add("30 POKE T, 91");
-                loopTo = cross.ToString();
+                fillchar = cross.ToString();
             }
-            if (rand10 == 4)
+            if (randomtype == 4)
             {
                 textlist.Add("30 POKE T, 102");
-                loopTo = blinker.ToString();
+                fillchar = blinker.ToString();
 
             }
-            randx = rand.Next(2, 11);
-            for (int i = 0; i < randx; i++)
+            cursorrnd = rand.Next(2, 11);
+            for (int i = 0; i < cursorrnd; i++)
             {
                 UpdateCursor();
                 Task.Delay(405).Wait();
@@ -461,9 +461,9 @@ namespace Commodore64
                 }
                 textx = starttextx;
                 texty = texty + 15;
-                int randy = rand.Next(2, 11);
-                // The cursor blinks randy times after each line, so the pause varies per line.
-                for (int m = 0; m < randy; m++)
+                int cursorrnd2 = rand.Next(2, 11);
+                // The cursor blinks cursorrnd2 times after each line, so the pause varies per line.
+                for (int m = 0; m < cursorrnd2; m++)
                 {
                     UpdateCursor();
                     Task.Delay(405).Wait();
@@ -472,24 +472,24 @@ namespace Commodore64
                 g.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             }
             textlist.Clear();
-            rand10 = rand.Next(0, 5);
-            if (rand10 == 0)
+            randomtype = rand.Next(0, 5);
+            if (randomtype == 0)
             {
                 textlist.Add("40 MEXT T");
             }
-            if (rand10 == 1)
+            if (randomtype == 1)
             {
                 textlist.Add("40 NEZT T");
             }
-            if (rand10 == 2)
+            if (randomtype == 2)
             {
                 textlist.Add("40 NEXT Y");
             }
-            if (rand10 == 3)
+            if (randomtype == 3)
             {
                 textlist.Add("40 NWXT T");
             }
-            if (rand10 == 4)
+            if (randomtype == 4)
             {
                 textlist.Add("40 NEXR R");
             }
@@ -566,8 +566,8 @@ namespace Commodore64
             textlist.Clear();
             textlist.Add("50 GOTO 20");
 
-                randx = rand.Next(2, 11);
-            for (int i = 0; i < randx; i++)
+                cursorrnd = rand.Next(2, 11);
+            for (int i = 0; i < cursorrnd; i++)
             {
                 UpdateCursor();
                 Task.Delay(405).Wait();
@@ -594,8 +594,8 @@ namespace Commodore64
                 }
                 textx = starttextx;
                 texty = texty + 15;
-                int randy = rand.Next(2, 11);
-                for (int j = 0; j < randy; j++)
+                int cursorrnd2 = rand.Next(2, 11);
+                for (int j = 0; j < cursorrnd2; j++)
                 {
                     UpdateCursor();
                     Task.Delay(405).Wait();
@@ -631,7 +631,7 @@ namespace Commodore64
             mySolidBrush = new SolidBrush(cursorcolor);
             textx = starttextx;
             texty = starttexty;
-            // Draws loopTo in all 40×25 cells with a 1 ms wait per cell, giving a visible sweep of
+            // Draws fillchar in all 40×25 cells with a 1 ms wait per cell, giving a visible sweep of
             // at least a second. Only the window is drawn; the cell arrays are not updated, so a
             // later repaint will not show the fill.
             for (int y = 0; y < 25; y++)
@@ -640,7 +640,7 @@ namespace Commodore64
                 {
                     PointF drawPoint = new PointF(textx, texty);
                     mySolidBrush = new SolidBrush(cursorcolor);
-                    g.DrawString(loopTo, drawFont, drawBrush, drawPoint);
+                    g.DrawString(fillchar, drawFont, drawBrush, drawPoint);
                     textx += 14;
                     Task.Delay(1).Wait();
                 }

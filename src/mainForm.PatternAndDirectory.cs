@@ -14,34 +14,34 @@ namespace Commodore64
 			textlist.Add("10 PRINT \"" + heart.ToString() + "\"");
 			// The loop spans 1000 addresses, one per cell of the 40 by 25 pattern drawn after RUN.
 			textlist.Add("20 FOR T = 1024 TO 2023");
-			string c = ball.ToString(); //default
+			string fillchar = ball.ToString(); //default
 			// Each branch below pairs a POKE code with the glyph drawn in the fill. Changing one
 			// side without the other makes the listing disagree with the pattern.
-			int c2 = rand.Next(0, 5); //0-4
-			if (c2 == 0)
+			int randomtype = rand.Next(0, 5); //0-4
+			if (randomtype == 0)
 			{
 				textlist.Add("30 POKE T, 81");
-				c = ball.ToString();
+				fillchar = ball.ToString();
 			}
-			if (c2 == 1)
+			if (randomtype == 1)
 			{
 				textlist.Add("30 POKE T, 86");
-				c = dcross.ToString();
+				fillchar = dcross.ToString();
 			}
-			if (c2 == 2)
+			if (randomtype == 2)
 			{
 				textlist.Add("30 POKE T, 87");
-				c = ball2.ToString();
+				fillchar = ball2.ToString();
 			}
-			if (c2 == 3)
+			if (randomtype == 3)
 			{
 				textlist.Add("30 POKE T, 91");
-				c = cross.ToString();
+				fillchar = cross.ToString();
 			}
-			if (c2 == 4)
+			if (randomtype == 4)
 			{
 				textlist.Add("30 POKE T, 102");
-				c = blinker.ToString();
+				fillchar = blinker.ToString();
 			}
 			textlist.Add("40 NEXT T");
 			textlist.Add("50 GOTO 20");
@@ -165,18 +165,18 @@ namespace Commodore64
 			formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
 			for (int j = 0; j < textlist.Count; j++)
 			{
-				string charms = textlist[j];
-				for (int k = 0; k < charms.Length; k++)
+				string textstring = textlist[j];
+				for (int k = 0; k < textstring.Length; k++)
 				{
 					// The cursor block is painted one cell ahead (textx + 14) before the character
 					// is drawn. During the delay it sits where the next character will go.
 					mySolidBrush = new SolidBrush(cursorcolor);
 					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
-					formGraphics.DrawString(charms.Substring(k, 1), drawFont, drawBrush, drawPoint);
+					formGraphics.DrawString(textstring.Substring(k, 1), drawFont, drawBrush, drawPoint);
 					// A column step of 14 pixels and a row step of 15 pixels match the spacing
 					// used for drawing, so each drawn character lands in exactly one array cell.
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(k, 1);
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(k, 1);
 					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					// Each keystroke takes 200 to 899 ms. The upper bound is exclusive.
@@ -211,14 +211,14 @@ namespace Commodore64
 			textlist.Add("RUN");
 			for (int k = 0; k < textlist.Count; k++)
 			{
-				string charms = textlist[k];
-				for (int i = 0; i < charms.Length; i++)
+				string textstring = textlist[k];
+				for (int i = 0; i < textstring.Length; i++)
 				{
 					mySolidBrush = new SolidBrush(cursorcolor);
 					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
-					formGraphics.DrawString(charms.Substring(i, 1), drawFont, drawBrush, drawPoint);
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(i, 1);
+					formGraphics.DrawString(textstring.Substring(i, 1), drawFont, drawBrush, drawPoint);
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(i, 1);
 					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					int charrnd = rand.Next(200, 900);
@@ -243,7 +243,7 @@ namespace Commodore64
 					// A repaint after the reset therefore does not bring it back.
 					PointF drawPoint = new PointF(textx, texty);
 					mySolidBrush = new SolidBrush(cursorcolor);
-					formGraphics.DrawString(c, drawFont, drawBrush, drawPoint);
+					formGraphics.DrawString(fillchar, drawFont, drawBrush, drawPoint);
 					textx += 13 + 1;
 					// Each of the 1000 cells waits at least 1 ms, and in practice often longer
 					// because of timer resolution. This is what makes the fill sweep visibly.
@@ -385,14 +385,14 @@ namespace Commodore64
 			formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
 			for (int j = 0; j < textlist.Count; j++)
 			{
-				string charms = textlist[j];
-				for (int k = 0; k < charms.Length; k++)
+				string textstring = textlist[j];
+				for (int k = 0; k < textstring.Length; k++)
 				{
 					mySolidBrush = new SolidBrush(cursorcolor);
 					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
-					formGraphics.DrawString(charms.Substring(k, 1), drawFont, drawBrush, drawPoint);
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(k, 1);
+					formGraphics.DrawString(textstring.Substring(k, 1), drawFont, drawBrush, drawPoint);
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(k, 1);
 					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					int charrnd = rand.Next(200, 900);
@@ -470,14 +470,14 @@ namespace Commodore64
 			textlist.Add("LIST");
 			for (int k = 0; k < textlist.Count; k++)
 			{
-				string charms = textlist[k];
-				for (int i = 0; i < charms.Length; i++)
+				string textstring = textlist[k];
+				for (int i = 0; i < textstring.Length; i++)
 				{
 					mySolidBrush = new SolidBrush(cursorcolor);
 					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
-					formGraphics.DrawString(charms.Substring(i, 1), drawFont, drawBrush, drawPoint);
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(i, 1);
+					formGraphics.DrawString(textstring.Substring(i, 1), drawFont, drawBrush, drawPoint);
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(i, 1);
 					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					int charrnd = rand.Next(200, 900);
@@ -589,14 +589,14 @@ namespace Commodore64
 			textlist.Add("LOAD\"*\",8,1");
 			for (int k = 0; k < textlist.Count; k++)
 			{
-				string charms = textlist[k];
-				for (int i = 0; i < charms.Length; i++)
+				string textstring = textlist[k];
+				for (int i = 0; i < textstring.Length; i++)
 				{
 					mySolidBrush = new SolidBrush(cursorcolor);
 					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
-					formGraphics.DrawString(charms.Substring(i, 1), drawFont, drawBrush, drawPoint);
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = charms.Substring(i, 1);
+					formGraphics.DrawString(textstring.Substring(i, 1), drawFont, drawBrush, drawPoint);
+					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(i, 1);
 					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					int charrnd = rand.Next(200, 900);

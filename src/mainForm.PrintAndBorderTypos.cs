@@ -33,8 +33,8 @@ namespace Commodore64 {
 
             for (int i = 0; i < textlist.Count; i++)
             {
-                string test = textlist[i];
-                for (int j = 0; j < test.Length; j++)
+                string textstring = textlist[i];
+                for (int j = 0; j < textstring.Length; j++)
                 {
                     mySolidBrush = new System.Drawing.SolidBrush(cursorcolor);
                     // Draws the cursor block one cell to the right of the character about to be
@@ -43,13 +43,13 @@ namespace Commodore64 {
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
 
                     PointF point1 = new PointF(textx, texty);
-                    formGraphics.DrawString(test.Substring(j, 1), drawFont, drawBrush, point1);
+                    formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
                     // The grid cell is taken from pixel position: each cell is 14 px wide and 15
                     // px tall, and the first cell sits two cells in from the origin. For example,
                     // textx 56 and texty 45 give column 2, row 1. A position left of 28 or above
                     // 30 gives a negative index and throws.
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = test.Substring(j, 1);
+                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
                     // The colour grid is kept in step with the character grid and stores the
                     // colour number as text.
                     this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
@@ -109,16 +109,16 @@ namespace Commodore64 {
             formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int i = 0; i < textlist.Count; i++)
             {
-                string test = textlist[i];
-                for (int j = 0; j < test.Length; j++)
+                string textstring = textlist[i];
+                for (int j = 0; j < textstring.Length; j++)
                 {
                     mySolidBrush = new System.Drawing.SolidBrush(cursorcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
 
                     PointF point1 = new PointF(textx, texty);
-                    formGraphics.DrawString(test.Substring(j, 1), drawFont, drawBrush, point1);
+                    formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = test.Substring(j, 1);
+                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
                     this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
@@ -200,16 +200,16 @@ namespace Commodore64 {
 
             for (int i = 0; i < textlist.Count; i++)
             {
-                string test = textlist[i];
-                for (int j = 0; j < test.Length; j++)
+                string textstring = textlist[i];
+                for (int j = 0; j < textstring.Length; j++)
                 {
                     mySolidBrush = new System.Drawing.SolidBrush(cursorcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
 
                     PointF point1 = new PointF(textx, texty);
-                    formGraphics.DrawString(test.Substring(j, 1), drawFont, drawBrush, point1);
+                    formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = test.Substring(j, 1);
+                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
                     this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
@@ -260,16 +260,16 @@ namespace Commodore64 {
             formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int i = 0; i < textlist.Count; i++)
             {
-                string test = textlist[i];
-                for (int j = 0; j < test.Length; j++)
+                string textstring = textlist[i];
+                for (int j = 0; j < textstring.Length; j++)
                 {
                     mySolidBrush = new System.Drawing.SolidBrush(cursorcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
 
                     PointF point1 = new PointF(textx, texty);
-                    formGraphics.DrawString(test.Substring(j, 1), drawFont, drawBrush, point1);
+                    formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = test.Substring(j, 1);
+                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
                     this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
@@ -345,16 +345,16 @@ namespace Commodore64 {
 
             for (int i = 0; i < textlist.Count; i++)
             {
-                string test = textlist[i];
-                for (int j = 0; j < test.Length; j++)
+                string textstring = textlist[i];
+                for (int j = 0; j < textstring.Length; j++)
                 {
                     mySolidBrush = new System.Drawing.SolidBrush(cursorcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
 
                     PointF point1 = new PointF(textx, texty);
-                    formGraphics.DrawString(test.Substring(j, 1), drawFont, drawBrush, point1);
+                    formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = test.Substring(j, 1);
+                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
                     this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
@@ -400,16 +400,16 @@ namespace Commodore64 {
             formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int i = 0; i < textlist.Count; i++)
             {
-                string test = textlist[i];
-                for (int j = 0; j < test.Length; j++)
+                string textstring = textlist[i];
+                for (int j = 0; j < textstring.Length; j++)
                 {
                     mySolidBrush = new System.Drawing.SolidBrush(cursorcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
 
                     PointF point1 = new PointF(textx, texty);
-                    formGraphics.DrawString(test.Substring(j, 1), drawFont, drawBrush, point1);
+                    formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = test.Substring(j, 1);
+                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
                     this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
@@ -476,16 +476,16 @@ namespace Commodore64 {
 
             for (int i = 0; i < textlist.Count; i++)
             {
-                string test = textlist[i];
-                for (int j = 0; j < test.Length; j++)
+                string textstring = textlist[i];
+                for (int j = 0; j < textstring.Length; j++)
                 {
                     mySolidBrush = new System.Drawing.SolidBrush(cursorcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
 
                     PointF point1 = new PointF(textx, texty);
-                    formGraphics.DrawString(test.Substring(j, 1), drawFont, drawBrush, point1);
+                    formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = test.Substring(j, 1);
+                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
                     this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
@@ -536,16 +536,16 @@ namespace Commodore64 {
             formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int i = 0; i < textlist.Count; i++)
             {
-                string test = textlist[i];
-                for (int j = 0; j < test.Length; j++)
+                string textstring = textlist[i];
+                for (int j = 0; j < textstring.Length; j++)
                 {
                     mySolidBrush = new System.Drawing.SolidBrush(cursorcolor);
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
 
                     PointF point1 = new PointF(textx, texty);
-                    formGraphics.DrawString(test.Substring(j, 1), drawFont, drawBrush, point1);
+                    formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = test.Substring(j, 1);
+                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
                     this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
