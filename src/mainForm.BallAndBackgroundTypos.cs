@@ -82,8 +82,8 @@ namespace Commodore64
                     // from each edge. textx 28 maps to column 0, and textx 42 maps to column 1.
                     // The text map and the colour map are written at the same index, so they
                     // always stay in step.
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = s.Substring(i, 1);
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -123,8 +123,8 @@ namespace Commodore64
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
 
                     // An erased cell stores a space in both maps, so a repaint shows it as blank.
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
 
 
                     // The cursor steps back one cell for each erased character. After the loop
@@ -162,8 +162,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = s.Substring(i, 1);
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -203,8 +203,8 @@ namespace Commodore64
 
             for (int i = 0; i < ("READY.").Length; i++)
             {
-                screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = ("READY.").Substring(i, 1);
-                colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
 
@@ -227,8 +227,8 @@ namespace Commodore64
 
             counter = 0;
 
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
 
         }
 
@@ -295,8 +295,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = s.Substring(i, 1);
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -330,8 +330,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
 
 
                     textx -= 14;
@@ -367,8 +367,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = s.Substring(i, 1);
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -400,8 +400,8 @@ namespace Commodore64
 
             for (int i = 0; i < ("READY.").Length; i++)
             {
-                screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = ("READY.").Substring(i, 1);
-                colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
 
@@ -422,8 +422,8 @@ namespace Commodore64
 
             counter = 0;
 
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
 
         }
 
@@ -488,8 +488,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = s.Substring(i, 1);
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -522,8 +522,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
 
 
                     textx -= 14;
@@ -559,8 +559,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = s.Substring(i, 1);
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -592,8 +592,8 @@ namespace Commodore64
 
             for (int i = 0; i < ("READY.").Length; i++)
             {
-                screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = ("READY.").Substring(i, 1);
-                colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
 
@@ -614,8 +614,8 @@ namespace Commodore64
 
             counter = 0;
 
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
 
         }
 
@@ -687,8 +687,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = s.Substring(i, 1);
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -720,8 +720,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
 
                     
 
@@ -759,8 +759,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = s.Substring(i, 1);
-                    colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -779,8 +779,8 @@ namespace Commodore64
 
             for (int i = 0; i < ("READY.").Length; i++)
             {
-                screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = ("READY.").Substring(i, 1);
-                colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
 
@@ -803,8 +803,8 @@ namespace Commodore64
             pausecursor = 0;
             counter = 0;
 
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
 
             this.Invalidate();
         }

@@ -163,8 +163,8 @@ namespace Commodore64
                     // column and 15 px per row. For example, textx 56 gives column 2 and texty 45
                     // gives row 1. The -2 allows for the two cells of offset before the text area,
                     // and a position outside 40x25 throws IndexOutOfRangeException.
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     // Random keystroke gap of 200 to 899 ms, so the typing looks like a person's.
                     var waitms = rand.Next(200, 900);
@@ -189,8 +189,8 @@ namespace Commodore64
             // string. Both must advance by the same 14 px per character to stay in step.
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -210,8 +210,8 @@ namespace Commodore64
 
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -228,8 +228,8 @@ namespace Commodore64
 
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -263,8 +263,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -299,8 +299,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -320,8 +320,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -339,8 +339,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -358,8 +358,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -377,8 +377,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -413,8 +413,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -534,8 +534,8 @@ namespace Commodore64
             textx = starttextx;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -666,8 +666,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -794,8 +794,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -819,10 +819,10 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx - 2 - 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = " ";
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
                     // Deleted cells get a space as their colour entry rather than a palette index,
                     // so any reader of colorarray must handle a non-numeric value.
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = " ";
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
                     textx = textx - 14;
                     // Deleting is faster than typing, with gaps of 100 to 199 ms.
                     var waitms = rand.Next(100, 200);
@@ -852,8 +852,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -869,8 +869,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = s.Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -886,8 +886,8 @@ namespace Commodore64
 
             for (var i = 0; i < "READY.".Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = "READY.".Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -907,8 +907,8 @@ namespace Commodore64
             counter = 0;
             // hindex and vindex take the pixel position under READY., so the blinking cursor
             // resumes there.
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
         }
 
 

@@ -44,11 +44,11 @@ namespace Commodore64
                     // row = texty / 15 - 2. For example, textx 28 and texty 30 give cell [0, 0],
                     // and textx 70 gives column 3. Each character is therefore 14 px wide and each
                     // row 15 px high, and the grid starts two cells in from the left and top.
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
                     // The colour is stored as the number of the current cursor colour in text
                     // form. This lets a repaint restore each cell in the colour it was typed with,
                     // even after the cursor colour changes.
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     // The wait holds the calling thread for 200 to 899 ms per character.
@@ -69,8 +69,8 @@ namespace Commodore64
             // with a single DrawString below.
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -90,8 +90,8 @@ namespace Commodore64
             pausecursor = 0;
             counter = 0;
             // hindex and vindex receive pixel positions, not grid indices.
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
             // Forces a full repaint so the new border colour and the recorded grid are shown
             // together.
             Invalidate();
@@ -134,8 +134,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -150,8 +150,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -169,8 +169,8 @@ namespace Commodore64
             Invalidate();
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
             Invalidate();
         }// end ChangeBackgroundColor function
         
@@ -201,8 +201,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -219,8 +219,8 @@ namespace Commodore64
             texty = texty + 15;
             for (int a = 0; a < textToPrint.Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textToPrint.Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = textToPrint.Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -237,8 +237,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -255,8 +255,8 @@ namespace Commodore64
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
         } // end PrintHelloWorld function
 
         /// <summary>
@@ -351,8 +351,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -367,8 +367,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -385,8 +385,8 @@ namespace Commodore64
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
         } // end FormatDisk function
         
         /// <summary>
@@ -417,8 +417,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -433,8 +433,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -450,8 +450,8 @@ namespace Commodore64
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
              
         } // endValidateDisk function
         
@@ -482,8 +482,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -498,8 +498,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -515,8 +515,8 @@ namespace Commodore64
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
              
         } // end InitDisk function
         
@@ -547,8 +547,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -563,8 +563,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -580,8 +580,8 @@ namespace Commodore64
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
              
         } // end RenameFile function
         
@@ -612,8 +612,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -628,8 +628,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -645,8 +645,8 @@ namespace Commodore64
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
              
         } // end DupFile function
         
@@ -677,8 +677,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -693,8 +693,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -710,8 +710,8 @@ namespace Commodore64
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
              
         } // end DelFile function
         
@@ -742,8 +742,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -773,8 +773,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -791,8 +791,8 @@ namespace Commodore64
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
         } // end DrawBall1 function
     } // end mainForm
 } // end namespace

@@ -100,8 +100,8 @@ namespace Commodore64
                     // texty/15 - 2, so the drawing origin sits two cells in. For example textx 44
                     // gives column 1 and texty 45 gives row 1. A text position before 28 or a line
                     // past the 40th column throws IndexOutOfRangeException.
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     // Blocking wait of 200 to 899 ms per key gives the uneven typing pace. It runs
@@ -124,8 +124,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx - 2 - 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(" ", drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = " ";
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = " ";
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
                     textx -= 14;
                     int speed = rand.Next(100, 200);
                     Task.Delay(speed).Wait();
@@ -153,8 +153,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -170,8 +170,8 @@ namespace Commodore64
             // string from the same start point.
             for (int i = 0; i < "READY.".Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = "READY.".Substring(i, 1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
             textx = starttextx;
@@ -186,8 +186,8 @@ namespace Commodore64
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
         }
 
         private void DrawBallsE1()
@@ -339,8 +339,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -363,8 +363,8 @@ namespace Commodore64
                     }
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(" ", drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = " ";
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = " ";
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
                     textx -= 14;
                     int speed = rand.Next(100, 200);
                     Task.Delay(speed).Wait();
@@ -390,8 +390,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -451,8 +451,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -504,8 +504,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     // Unlike the other typing loops, this one and the one below have no delay, so
@@ -528,8 +528,8 @@ namespace Commodore64
                     }
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(" ", drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = " ";
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = " ";
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
                     textx -= 14;
                     int speed = rand.Next(100, 200);
                     if (j > 1)
@@ -553,8 +553,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     mySolidBrush = new SolidBrush(backgroundcolor);
@@ -584,8 +584,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -615,8 +615,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();

@@ -176,8 +176,8 @@ namespace Commodore64
 					formGraphics.DrawString(textstring.Substring(k, 1), drawFont, drawBrush, drawPoint);
 					// A column step of 14 pixels and a row step of 15 pixels match the spacing
 					// used for drawing, so each drawn character lands in exactly one array cell.
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(k, 1);
-					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(k, 1);
+					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					// Each keystroke takes 200 to 899 ms. The upper bound is exclusive.
 					int charrnd = rand.Next(200, 900);
@@ -218,8 +218,8 @@ namespace Commodore64
 					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
 					formGraphics.DrawString(textstring.Substring(i, 1), drawFont, drawBrush, drawPoint);
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(i, 1);
-					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(i, 1);
+					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					int charrnd = rand.Next(200, 900);
 					Task.Delay(charrnd).Wait();
@@ -392,8 +392,8 @@ namespace Commodore64
 					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
 					formGraphics.DrawString(textstring.Substring(k, 1), drawFont, drawBrush, drawPoint);
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(k, 1);
-					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(k, 1);
+					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					int charrnd = rand.Next(200, 900);
 					Task.Delay(charrnd).Wait();
@@ -415,8 +415,8 @@ namespace Commodore64
 			{
 				// Each message is stored cell by cell first. textx is then reset so the whole
 				// string can be drawn once from the line start.
-				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 				textx += 13 + 1;
 			}
 			textx = starttextx;
@@ -431,8 +431,8 @@ namespace Commodore64
 			textx = starttextx;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 				textx += 13 + 1;
 			}
 			textx = starttextx;
@@ -445,8 +445,8 @@ namespace Commodore64
 			tempstring = "READY.";
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 				textx += 13 + 1;
 			}
 			textx = starttextx;
@@ -477,8 +477,8 @@ namespace Commodore64
 					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
 					formGraphics.DrawString(textstring.Substring(i, 1), drawFont, drawBrush, drawPoint);
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(i, 1);
-					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(i, 1);
+					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					int charrnd = rand.Next(200, 900);
 					Task.Delay(charrnd).Wait();
@@ -506,8 +506,8 @@ namespace Commodore64
 			texty += 14 + 1;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 				textx += 13 + 1;
 			}
 			textx = starttextx;
@@ -522,8 +522,8 @@ namespace Commodore64
 			texty += 14 + 1;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 				textx += 13 + 1;
 			}
 			textx = starttextx;
@@ -536,8 +536,8 @@ namespace Commodore64
 			texty += 14 + 1;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 				textx += 13 + 1;
 			}
 			textx = starttextx;
@@ -550,8 +550,8 @@ namespace Commodore64
 			textx = starttextx;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 				textx += 13 + 1;
 			}
 			textx = starttextx;
@@ -564,8 +564,8 @@ namespace Commodore64
 			textx = starttextx;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 				textx += 13 + 1;
 			}
 			textx = starttextx;
@@ -596,8 +596,8 @@ namespace Commodore64
 					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
 					formGraphics.DrawString(textstring.Substring(i, 1), drawFont, drawBrush, drawPoint);
-					screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = textstring.Substring(i, 1);
-					colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(i, 1);
+					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
 					textx += 13 + 1;
 					int charrnd = rand.Next(200, 900);
 					Task.Delay(charrnd).Wait();

@@ -49,10 +49,10 @@ namespace Commodore64 {
                     // px tall, and the first cell sits two cells in from the origin. For example,
                     // textx 56 and texty 45 give column 2, row 1. A position left of 28 or above
                     // 30 gives a negative index and throws.
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
                     // The colour grid is kept in step with the character grid and stores the
                     // colour number as text.
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -85,10 +85,10 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
                     // An erased cell gets a space in both grids, so the colour grid shows no
                     // colour there.
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
 
                     textx = textx - 14;
 
@@ -118,8 +118,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -139,8 +139,8 @@ namespace Commodore64 {
             {
                 // The output text is stored in the grids one character at a time. On screen it is
                 // drawn in a single DrawString call, without the typing delay.
-                this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = someText.Substring(i, 1);
-                this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / 14 - 2, texty / 15 - 2] = someText.Substring(i, 1);
+                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -152,8 +152,8 @@ namespace Commodore64 {
             texty = texty + 30;
             for (int i = 0; i < "READY.".Length; i++)
             {
-                this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = "READY.".Substring(i, 1);
-                this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
+                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -168,10 +168,9 @@ namespace Commodore64 {
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            // Keeps the cursor's pixel position in whole numbers for code that reads hindex and
-            // vindex.
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            // Keeps the cursor's pixel position for code that reads hindex and vindex.
+            hindex = textx;
+            vindex = texty;
         }
 
         /// <summary>
@@ -209,8 +208,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -239,8 +238,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
 
                     textx = textx - 14;
 
@@ -269,8 +268,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -287,8 +286,8 @@ namespace Commodore64 {
 
             for (int i = 0; i < someText.Length; i++)
             {
-                this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = someText.Substring(i, 1);
-                this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / 14 - 2, texty / 15 - 2] = someText.Substring(i, 1);
+                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -299,8 +298,8 @@ namespace Commodore64 {
             texty = texty + 30;
             for (int i = 0; i < "READY.".Length; i++)
             {
-                this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = "READY.".Substring(i, 1);
-                this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
+                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -313,8 +312,8 @@ namespace Commodore64 {
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
         }
 
         /// <summary>
@@ -354,8 +353,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -382,8 +381,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
 
                     textx = textx - 14;
 
@@ -409,8 +408,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -426,8 +425,8 @@ namespace Commodore64 {
             texty = texty + 30;
             for (int i = 0; i < "READY.".Length; i++)
             {
-                this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = "READY.".Substring(i, 1);
-                this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
+                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -440,8 +439,8 @@ namespace Commodore64 {
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
             // Requests a repaint of the form, so the newly picked border colour is shown once the
             // animation ends.
             Invalidate();
@@ -485,8 +484,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -513,8 +512,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = " ";
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
 
                     textx = textx - 14;
 
@@ -545,8 +544,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = textstring.Substring(j, 1);
-                    this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -561,8 +560,8 @@ namespace Commodore64 {
             texty = texty + 30;
             for (int i = 0; i < "READY.".Length; i++)
             {
-                this.screenarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = "READY.".Substring(i, 1);
-                this.colorarray[(Convert.ToInt32(textx) / 14) - 2, (Convert.ToInt32(texty) / 15) - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
+                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -575,8 +574,8 @@ namespace Commodore64 {
             texty = texty + 15;
             pausecursor = 0;
             counter = 0;
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
             // Repaints the form so the new border colour shows.
             this.Invalidate();
         }

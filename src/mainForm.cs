@@ -850,8 +850,8 @@ namespace Commodore64
                     // Converts pixels to a grid cell with x / 14 - 2 and y / 15 - 2. Origin 28,30
                     // is cell (0, 0), and y = 120 is row 6. A position left of 28, above 30, or
                     // past column 39 or row 24 falls outside the arrays.
-                    screenarray[Convert.ToInt32(textx) / xspace - 2, Convert.ToInt32(texty) / yspace - 2] = line.Substring(i,1);
-                    colorarray[Convert.ToInt32(textx) / xspace - 2, Convert.ToInt32(texty) / yspace - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = line.Substring(i,1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + xspace;
                     
                     // Each keystroke waits between 200 and 899 ms. This blocks only the worker
@@ -874,8 +874,8 @@ namespace Commodore64
             
             for (int i = 0; i < line1.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / xspace - 2, Convert.ToInt32(texty) / yspace - 2] = line1.Substring(i,1);
-                colorarray[Convert.ToInt32(textx) / xspace - 2, Convert.ToInt32(texty) / yspace - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = line1.Substring(i,1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + xspace;
             }
             
@@ -895,8 +895,8 @@ namespace Commodore64
             
             for (int i = 0; i < line2.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / xspace - 2, Convert.ToInt32(texty) / yspace - 2] = line2.Substring(i,1);
-                colorarray[Convert.ToInt32(textx) / xspace - 2, Convert.ToInt32(texty) / yspace - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = line2.Substring(i,1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + xspace;
             }
             
@@ -919,8 +919,8 @@ namespace Commodore64
             // Resetting counter restarts the countdown to the next scene from zero.
             counter = 0;
             
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
         }
         
         /// <summary>
@@ -956,8 +956,8 @@ namespace Commodore64
                     
                     
                     drawGraphics.DrawString(line.Substring(i,1), font, drawBrush, drawPoint);
-                    screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = line.Substring(i,1);
-                    colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / 14 - 2, texty / 15 - 2] = line.Substring(i,1);
+                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     
                     int tsp = rand.Next(200, 900);
@@ -976,8 +976,8 @@ namespace Commodore64
             
             for (int i = 0; i < line1.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = line1.Substring(i,1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = line1.Substring(i,1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -995,8 +995,8 @@ namespace Commodore64
             
             for (int i = 0; i < line2.Length; i++)
             {
-                screenarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = line2.Substring(i,1);
-                colorarray[Convert.ToInt32(textx) / 14 - 2, Convert.ToInt32(texty) / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / 14 - 2, texty / 15 - 2] = line2.Substring(i,1);
+                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -1016,8 +1016,8 @@ namespace Commodore64
             pausecursor = 0;
             counter = 0;
             
-            hindex = Convert.ToInt32(textx);
-            vindex = Convert.ToInt32(texty);
+            hindex = textx;
+            vindex = texty;
         }
         
         /// <summary>
@@ -1165,7 +1165,7 @@ namespace Commodore64
             }
             
             // Storing 30 makes Paint put the cursor on row 0 rather than on the default row 6.
-            vindex = Convert.ToInt32(texty);
+            vindex = texty;
             
             this.Invalidate();
             
