@@ -55,7 +55,7 @@ namespace Commodore64
 
             drawBrush = new System.Drawing.SolidBrush(this.cursorcolor);
 
-            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", 11);
+            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", fontsize);
 
             mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
 
@@ -82,8 +82,8 @@ namespace Commodore64
                     // from each edge. textx 28 maps to column 0, and textx 42 maps to column 1.
                     // The text map and the colour map are written at the same index, so they
                     // always stay in step.
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -123,8 +123,8 @@ namespace Commodore64
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
 
                     // An erased cell stores a space in both maps, so a repaint shows it as blank.
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
 
 
                     // The cursor steps back one cell for each erased character. After the loop
@@ -162,8 +162,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -203,8 +203,8 @@ namespace Commodore64
 
             for (int i = 0; i < ("READY.").Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
 
@@ -276,7 +276,7 @@ namespace Commodore64
 
             drawBrush = new System.Drawing.SolidBrush(this.cursorcolor);
 
-            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", 11);
+            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", fontsize);
 
             mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
 
@@ -295,8 +295,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -330,8 +330,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
 
 
                     textx -= 14;
@@ -367,8 +367,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -400,8 +400,8 @@ namespace Commodore64
 
             for (int i = 0; i < ("READY.").Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
 
@@ -469,7 +469,7 @@ namespace Commodore64
 
             drawBrush = new System.Drawing.SolidBrush(this.cursorcolor);
 
-            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", 11);
+            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", fontsize);
 
             mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
 
@@ -488,8 +488,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -522,8 +522,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
 
 
                     textx -= 14;
@@ -559,8 +559,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -592,8 +592,8 @@ namespace Commodore64
 
             for (int i = 0; i < ("READY.").Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
 
@@ -668,7 +668,7 @@ namespace Commodore64
 
             drawBrush = new System.Drawing.SolidBrush(this.cursorcolor);
 
-            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", 11);
+            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", fontsize);
 
             mySolidBrush = new System.Drawing.SolidBrush(this.backgroundcolor);
 
@@ -687,8 +687,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -720,8 +720,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
 
                     
 
@@ -759,8 +759,8 @@ namespace Commodore64
 
                     formGraphics.DrawString(s.Substring(i, 1), drawFont, drawBrush, drawPoint);
 
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
 
                     textx += 14;
 
@@ -779,8 +779,8 @@ namespace Commodore64
 
             for (int i = 0; i < ("READY.").Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
 

@@ -131,7 +131,7 @@ namespace Commodore64
 
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
-            Font drawFont = new Font("C64 Pro Mono", 11);
+            Font drawFont = new Font("C64 Pro Mono", fontsize);
 
             // Next's upper bound is exclusive, so the cursor blinks 2 to 10 times. At 405 ms each,
             // that is an idle wait of about 0.8 to 4.05 s before typing.
@@ -163,8 +163,8 @@ namespace Commodore64
                     // column and 15 px per row. For example, textx 56 gives column 2 and texty 45
                     // gives row 1. The -2 allows for the two cells of offset before the text area,
                     // and a position outside 40x25 throws IndexOutOfRangeException.
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     // Random keystroke gap of 200 to 899 ms, so the typing looks like a person's.
                     var waitms = rand.Next(200, 900);
@@ -189,8 +189,8 @@ namespace Commodore64
             // string. Both must advance by the same 14 px per character to stay in step.
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -210,8 +210,8 @@ namespace Commodore64
 
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -228,8 +228,8 @@ namespace Commodore64
 
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -263,8 +263,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -299,8 +299,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -320,8 +320,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -339,8 +339,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -358,8 +358,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -377,8 +377,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -413,8 +413,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -534,14 +534,14 @@ namespace Commodore64
             textx = starttextx;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
             // The string is drawn from x = 196 px (14 cells of 14 px), while the buffer loop above
             // wrote it from starttextx.
-            textx = 14 * 14;
+            textx = 14 * xspace;
             drawPoint4 = new PointF(textx, texty);
             mySolidBrush = new SolidBrush(backgroundcolor);
             formGraphics.DrawString(s, drawFont, drawBrush, drawPoint4);              
@@ -643,7 +643,7 @@ namespace Commodore64
 
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
-            Font drawFont = new Font("C64 Pro Mono", 11);
+            Font drawFont = new Font("C64 Pro Mono", fontsize);
 
             // Blinks 2 to 10 times at 405 ms each before typing starts, the same as the other
             // scripts.
@@ -666,8 +666,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -781,7 +781,7 @@ namespace Commodore64
 
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
-            Font drawFont = new Font("C64 Pro Mono", 11);
+            Font drawFont = new Font("C64 Pro Mono", fontsize);
 
             mySolidBrush = new SolidBrush(backgroundcolor);
             formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -794,8 +794,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -819,10 +819,10 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx - 2 - 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
                     // Deleted cells get a space as their colour entry rather than a palette index,
                     // so any reader of colorarray must handle a non-numeric value.
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
                     textx = textx - 14;
                     // Deleting is faster than typing, with gaps of 100 to 199 ms.
                     var waitms = rand.Next(100, 200);
@@ -852,8 +852,8 @@ namespace Commodore64
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     formGraphics.DrawString(curitem.Substring(i, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = curitem.Substring(i, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = curitem.Substring(i, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     var waitms = rand.Next(200, 900);
                     Task.Delay(waitms).Wait();
@@ -869,8 +869,8 @@ namespace Commodore64
             texty = texty + 15;
             for (var i = 0; i < s.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = s.Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = s.Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 
@@ -886,8 +886,8 @@ namespace Commodore64
 
             for (var i = 0; i < "READY.".Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = "READY.".Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
 

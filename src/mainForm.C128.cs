@@ -33,7 +33,7 @@ namespace Commodore64
             mySolidBrush = new SolidBrush(backgroundcolor);
             // Blanks the cell just right of the start column, wiping any cursor block left there,
             // before typing begins.
-            g.FillRectangle(mySolidBrush, textx + 6, texty, x2, y2);
+            g.FillRectangle(mySolidBrush, textx + cspacer, texty, x2, y2);
 
             for (int x = 0; x < textlist.Count; x++)
             {
@@ -532,7 +532,7 @@ namespace Commodore64
             mySolidBrush = new SolidBrush(backgroundcolor);
             // Clears the cell after the start column before the first keystroke, as was done
             // before typing GO128.
-            g.FillRectangle(mySolidBrush, textx + 6, texty, x2, y2);
+            g.FillRectangle(mySolidBrush, textx + cspacer, texty, x2, y2);
             for (int x = 0; x < textlist.Count; x++)
             {
                 string t = textlist[x];
@@ -1012,7 +1012,7 @@ namespace Commodore64
             // block.
             textlist.Add("GO64");
             mySolidBrush = new SolidBrush(backgroundcolor);
-            g.FillRectangle(mySolidBrush, textx + 6, texty, x2, y2);
+            g.FillRectangle(mySolidBrush, textx + cspacer, texty, x2, y2);
             for (int x = 0; x < textlist.Count; x++)
             {
                 string t = textlist[x];

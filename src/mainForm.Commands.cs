@@ -23,7 +23,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             // Clears the cursor block left at the input position before typing starts. Otherwise
             // it would remain behind the first character.
@@ -40,15 +40,15 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    // The grid cell is derived from pixel coordinates: column = textx / 14 - 2 and
-                    // row = texty / 15 - 2. For example, textx 28 and texty 30 give cell [0, 0],
+                    // The grid cell is derived from pixel coordinates: column = textx / xspace - 2 and
+                    // row = texty / yspace - 2. For example, textx 28 and texty 30 give cell [0, 0],
                     // and textx 70 gives column 3. Each character is therefore 14 px wide and each
                     // row 15 px high, and the grid starts two cells in from the left and top.
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
                     // The colour is stored as the number of the current cursor colour in text
                     // form. This lets a repaint restore each cell in the colour it was typed with,
                     // even after the cursor colour changes.
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     // The wait holds the calling thread for 200 to 899 ms per character.
@@ -69,8 +69,8 @@ namespace Commodore64
             // with a single DrawString below.
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -120,7 +120,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             g.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int b = 0; b < textlist.Count; b++)
@@ -134,8 +134,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -150,8 +150,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -189,7 +189,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             g.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int b = 0; b < textlist.Count; b++)
@@ -201,8 +201,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -219,8 +219,8 @@ namespace Commodore64
             texty = texty + 15;
             for (int a = 0; a < textToPrint.Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = textToPrint.Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = textToPrint.Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -237,8 +237,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -273,7 +273,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             // The typed characters are only drawn, never stored in the grid, because ClearArray
             // wipes the grid afterwards anyway.
             for (int b = 0; b < textlist.Count; b++)
@@ -337,7 +337,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             // Erases the cursor block at the input position before the first character is drawn
             // over it.
@@ -351,8 +351,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -367,8 +367,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -404,7 +404,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             // Removes the waiting cursor before typing begins.
             g.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -417,8 +417,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -433,8 +433,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -470,7 +470,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             g.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int b = 0; b < textlist.Count; b++)
@@ -482,8 +482,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -498,8 +498,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -535,7 +535,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             g.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int b = 0; b < textlist.Count; b++)
@@ -547,8 +547,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -563,8 +563,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -600,7 +600,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             g.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int b = 0; b < textlist.Count; b++)
@@ -612,8 +612,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -628,8 +628,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -665,7 +665,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             g.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int b = 0; b < textlist.Count; b++)
@@ -677,8 +677,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -693,8 +693,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -730,7 +730,7 @@ namespace Commodore64
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
             Font drawFont;
-            drawFont = new Font("C64 Pro Mono", (float)11.0);
+            drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             g.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
             for (int b = 0; b < textlist.Count; b++)
@@ -742,8 +742,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint2 = new PointF(textx, texty);
                     g.DrawString(textstring.Substring(a, 1), drawFont, drawBrush, drawPoint2);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(a, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(a, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     int randtime = rand.Next(200, 900);
                     Task.Delay(randtime).Wait();
@@ -773,8 +773,8 @@ namespace Commodore64
             texty = texty + 30;
             for (int a = 0; a < ("READY.").Length; a++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = ("READY.").Substring(a, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = ("READY.").Substring(a, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             

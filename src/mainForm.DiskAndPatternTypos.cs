@@ -80,7 +80,7 @@ namespace Commodore64
             Graphics g = this.CreateGraphics();
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
-            Font drawFont = new Font("C64 Pro Mono", 11);
+            Font drawFont = new Font("C64 Pro Mono", fontsize);
             mySolidBrush = new SolidBrush(backgroundcolor);
             // Clears the cursor cell before typing starts so the block shown while idle is not
             // left behind the first character.
@@ -100,8 +100,8 @@ namespace Commodore64
                     // texty/15 - 2, so the drawing origin sits two cells in. For example textx 44
                     // gives column 1 and texty 45 gives row 1. A text position before 28 or a line
                     // past the 40th column throws IndexOutOfRangeException.
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     // Blocking wait of 200 to 899 ms per key gives the uneven typing pace. It runs
@@ -124,8 +124,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx - 2 - 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(" ", drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
                     textx -= 14;
                     int speed = rand.Next(100, 200);
                     Task.Delay(speed).Wait();
@@ -153,8 +153,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -170,8 +170,8 @@ namespace Commodore64
             // string from the same start point.
             for (int i = 0; i < "READY.".Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = "READY.".Substring(i, 1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx += 14;
             }
             textx = starttextx;
@@ -319,7 +319,7 @@ namespace Commodore64
             g.FillRectangle(mySolidBrush, 30, 30, 565, 375);
             drawString = "";
             drawBrush = new SolidBrush(cursorcolor);
-            Font drawFont = new Font("C64 Pro Mono", 11);
+            Font drawFont = new Font("C64 Pro Mono", fontsize);
             // Next(2, 11) gives 2 to 10 cursor blinks of 405 ms each before typing, a pause of
             // roughly 0.8 to 4 seconds.
             int cursorrnd = rand.Next(2, 11);
@@ -339,8 +339,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -363,8 +363,8 @@ namespace Commodore64
                     }
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(" ", drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
                     textx -= 14;
                     int speed = rand.Next(100, 200);
                     Task.Delay(speed).Wait();
@@ -390,8 +390,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -451,8 +451,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -504,8 +504,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     // Unlike the other typing loops, this one and the one below have no delay, so
@@ -528,8 +528,8 @@ namespace Commodore64
                     }
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(" ", drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
                     textx -= 14;
                     int speed = rand.Next(100, 200);
                     if (j > 1)
@@ -553,8 +553,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     mySolidBrush = new SolidBrush(backgroundcolor);
@@ -584,8 +584,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();
@@ -615,8 +615,8 @@ namespace Commodore64
                     g.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
                     PointF drawPoint = new PointF(textx, texty);
                     g.DrawString(linestring.Substring(j, 1), drawFont, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = linestring.Substring(j, 1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = linestring.Substring(j, 1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx += 14;
                     int speed = rand.Next(200, 900);
                     Task.Delay(speed).Wait();

@@ -45,7 +45,7 @@ namespace Commodore64
 			}
 			textlist.Add("40 NEXT T");
 			textlist.Add("50 GOTO 20");
-			// The cell index math below (textx / 14 - 2, texty / 15 - 2) depends on these start
+			// The cell index math below (textx / xspace - 2, texty / yspace - 2) depends on these start
 			// values. For example, textx 28 maps to column 0 and texty 30 to row 0.
 			textx = starttextx;
 			texty = starttexty;
@@ -151,7 +151,7 @@ namespace Commodore64
 			drawBrush = new SolidBrush(cursorcolor);
 			// The font must be installed. If it is not, GDI+ substitutes another font, and glyphs
 			// in the private-use range may not render.
-			Font drawFont = new Font("C64 Pro Mono", 11);
+			Font drawFont = new Font("C64 Pro Mono", fontsize);
 			// rand.Next(2, 11) gives 2 to 10 blinks of 405 ms each, so the idle wait lasts 0.81 to
 			// 4.05 s.
 			int cursorrnd = rand.Next(2, 11);
@@ -171,14 +171,14 @@ namespace Commodore64
 					// The cursor block is painted one cell ahead (textx + 14) before the character
 					// is drawn. During the delay it sits where the next character will go.
 					mySolidBrush = new SolidBrush(cursorcolor);
-					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + xspace, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
 					formGraphics.DrawString(textstring.Substring(k, 1), drawFont, drawBrush, drawPoint);
 					// A column step of 14 pixels and a row step of 15 pixels match the spacing
 					// used for drawing, so each drawn character lands in exactly one array cell.
-					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(k, 1);
-					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-					textx += 13 + 1;
+					screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(k, 1);
+					colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+					textx += xspace;
 					// Each keystroke takes 200 to 899 ms. The upper bound is exclusive.
 					int charrnd = rand.Next(200, 900);
 					Task.Delay(charrnd).Wait();
@@ -190,8 +190,8 @@ namespace Commodore64
 				
 				//new line
 				textx = starttextx;
-				// Rows are 15 pixels apart. The index divisor 15 must change along with this step.
-				texty += 14 + 1;
+				// Rows are yspace (15) pixels apart, the row size the grid index divides by.
+				texty += yspace;
 				//Cursor Wait
 				int cursorrnd2 = rand.Next(2, 11);
 				for (int i = 0; i < cursorrnd2; i++)
@@ -215,12 +215,12 @@ namespace Commodore64
 				for (int i = 0; i < textstring.Length; i++)
 				{
 					mySolidBrush = new SolidBrush(cursorcolor);
-					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + xspace, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
 					formGraphics.DrawString(textstring.Substring(i, 1), drawFont, drawBrush, drawPoint);
-					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(i, 1);
-					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-					textx += 13 + 1;
+					screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(i, 1);
+					colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+					textx += xspace;
 					int charrnd = rand.Next(200, 900);
 					Task.Delay(charrnd).Wait();
 					mySolidBrush = new SolidBrush(backgroundcolor);
@@ -244,14 +244,14 @@ namespace Commodore64
 					PointF drawPoint = new PointF(textx, texty);
 					mySolidBrush = new SolidBrush(cursorcolor);
 					formGraphics.DrawString(fillchar, drawFont, drawBrush, drawPoint);
-					textx += 13 + 1;
+					textx += xspace;
 					// Each of the 1000 cells waits at least 1 ms, and in practice often longer
 					// because of timer resolution. This is what makes the fill sweep visibly.
 					Task.Delay(1).Wait();
 				}
 				//new line
 				textx = starttextx;
-				texty += 14 + 1;
+				texty += yspace;
 			}
 			// Disposed before the long wait because no more drawing follows. Drawing on
 			// formGraphics after this point would throw.
@@ -374,7 +374,7 @@ namespace Commodore64
 			formGraphics.FillRectangle(mySolidBrush, 30, 30, 565, 375);
 			drawString = "";
 			drawBrush = new SolidBrush(cursorcolor);
-			Font drawFont = new Font("C64 Pro Mono", 11);
+			Font drawFont = new Font("C64 Pro Mono", fontsize);
 			int cursorrnd = rand.Next(2, 11);
 			for (int i = 0; i < cursorrnd; i++)
 			{
@@ -389,12 +389,12 @@ namespace Commodore64
 				for (int k = 0; k < textstring.Length; k++)
 				{
 					mySolidBrush = new SolidBrush(cursorcolor);
-					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + xspace, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
 					formGraphics.DrawString(textstring.Substring(k, 1), drawFont, drawBrush, drawPoint);
-					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(k, 1);
-					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-					textx += 13 + 1;
+					screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(k, 1);
+					colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+					textx += xspace;
 					int charrnd = rand.Next(200, 900);
 					Task.Delay(charrnd).Wait();
 					mySolidBrush = new SolidBrush(backgroundcolor);
@@ -403,21 +403,21 @@ namespace Commodore64
 				
 				//new line
 				textx = starttextx;
-				texty += 14 + 1;
+				texty += yspace;
 			}
 			string tempstring;
 			tempstring = "SEARCHING FOR $";
 			textx = starttextx;
 			// texty was already advanced after the typed command, so this second step leaves one
 			// blank row before the message.
-			texty += 14 + 1;
+			texty += yspace;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
 				// Each message is stored cell by cell first. textx is then reset so the whole
 				// string can be drawn once from the line start.
-				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-				textx += 13 + 1;
+				screenarray[textx / xspace - 2, texty / yspace - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+				textx += xspace;
 			}
 			textx = starttextx;
 			PointF drawPoint1 = new PointF(textx, texty);
@@ -426,35 +426,35 @@ namespace Commodore64
 			// This pause stands in for the disk search before LOADING appears.
 			Task.Delay(2000).Wait();
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			tempstring = "LOADING";
 			textx = starttextx;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-				textx += 13 + 1;
+				screenarray[textx / xspace - 2, texty / yspace - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+				textx += xspace;
 			}
 			textx = starttextx;
 			PointF drawPoint2 = new PointF(textx, texty);
 			mySolidBrush = new SolidBrush(backgroundcolor);
 			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint2);
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			// LOADING and READY. appear together with no pause between them.
 			tempstring = "READY.";
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-				textx += 13 + 1;
+				screenarray[textx / xspace - 2, texty / yspace - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+				textx += xspace;
 			}
 			textx = starttextx;
 			PointF drawPoint3 = new PointF(textx, texty);
 			mySolidBrush = new SolidBrush(backgroundcolor);
 			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint3);
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			// The blink count is drawn fresh here and reused for the READY. after the listing.
 			int cursorrnd2 = rand.Next(2, 11);
 			for (int i = 0; i < cursorrnd2; i++)
@@ -474,12 +474,12 @@ namespace Commodore64
 				for (int i = 0; i < textstring.Length; i++)
 				{
 					mySolidBrush = new SolidBrush(cursorcolor);
-					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + xspace, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
 					formGraphics.DrawString(textstring.Substring(i, 1), drawFont, drawBrush, drawPoint);
-					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(i, 1);
-					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-					textx += 13 + 1;
+					screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(i, 1);
+					colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+					textx += xspace;
 					int charrnd = rand.Next(200, 900);
 					Task.Delay(charrnd).Wait();
 					mySolidBrush = new SolidBrush(backgroundcolor);
@@ -489,7 +489,7 @@ namespace Commodore64
 			// A one-second pause before the listing output, with no cursor shown.
 			Task.Delay(1000).Wait();
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			//result
 			char unicodquote = '\uE222';
 			char unicodD = '\uE244';
@@ -503,12 +503,12 @@ namespace Commodore64
 			char unicodA = '\uE241';
 			tempstring = "0 " + unicodquote + unicodD + unicodE + unicodM + unicodO + unicodS + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodspace + unicodquote + unicodspace + unicodS + unicodP + unicodspace + unicod2 + unicodA;
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-				textx += 13 + 1;
+				screenarray[textx / xspace - 2, texty / yspace - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+				textx += xspace;
 			}
 			textx = starttextx;
 			PointF drawPoint4 = new PointF(textx, texty);
@@ -519,12 +519,12 @@ namespace Commodore64
 			// in fixed columns.
 			tempstring = "1    \"DEMO LOADER\"    PRG";
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-				textx += 13 + 1;
+				screenarray[textx / xspace - 2, texty / yspace - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+				textx += xspace;
 			}
 			textx = starttextx;
 			PointF drawPoint5 = new PointF(textx, texty);
@@ -533,47 +533,47 @@ namespace Commodore64
 			textx = starttextx;
 			tempstring = "51   \"DEMO\"           PRG";
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-				textx += 13 + 1;
+				screenarray[textx / xspace - 2, texty / yspace - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+				textx += xspace;
 			}
 			textx = starttextx;
 			PointF drawPoint6 = new PointF(textx, texty);
 			mySolidBrush = new SolidBrush(backgroundcolor);
 			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint6);
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			tempstring = "205 BLOCKS FREE.";
 			textx = starttextx;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-				textx += 13 + 1;
+				screenarray[textx / xspace - 2, texty / yspace - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+				textx += xspace;
 			}
 			textx = starttextx;
 			PointF drawPoint7 = new PointF(textx, texty);
 			mySolidBrush = new SolidBrush(backgroundcolor);
 			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint7);
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			tempstring = "READY.";
 			textx = starttextx;
 			for (int i = 0; i < tempstring.Length; i++)
 			{
-				screenarray[textx / 14 - 2, texty / 15 - 2] = tempstring.Substring(i, 1);
-				colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-				textx += 13 + 1;
+				screenarray[textx / xspace - 2, texty / yspace - 2] = tempstring.Substring(i, 1);
+				colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+				textx += xspace;
 			}
 			textx = starttextx;
 			PointF drawPoint8 = new PointF(textx, texty);
 			mySolidBrush = new SolidBrush(backgroundcolor);
 			formGraphics.DrawString(tempstring, drawFont, drawBrush, drawPoint8);
 			textx = starttextx;
-			texty += 14 + 1;
+			texty += yspace;
 			cursorrnd2 = rand.Next(2, 11);
 			for (int i = 0; i < cursorrnd2; i++)
 			{
@@ -593,12 +593,12 @@ namespace Commodore64
 				for (int i = 0; i < textstring.Length; i++)
 				{
 					mySolidBrush = new SolidBrush(cursorcolor);
-					formGraphics.FillRectangle(mySolidBrush, textx + 2 + 13 + 1, texty, x2, y2);
+					formGraphics.FillRectangle(mySolidBrush, textx + 2 + xspace, texty, x2, y2);
 					PointF drawPoint = new PointF(textx, texty);
 					formGraphics.DrawString(textstring.Substring(i, 1), drawFont, drawBrush, drawPoint);
-					screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(i, 1);
-					colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
-					textx += 13 + 1;
+					screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(i, 1);
+					colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
+					textx += xspace;
 					int charrnd = rand.Next(200, 900);
 					Task.Delay(charrnd).Wait();
 					mySolidBrush = new SolidBrush(backgroundcolor);

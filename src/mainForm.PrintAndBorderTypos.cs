@@ -27,7 +27,7 @@ namespace Commodore64 {
             System.Drawing.Graphics formGraphics = this.CreateGraphics();
             drawString = "";
             drawBrush = new System.Drawing.SolidBrush(cursorcolor);
-            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", 11);
+            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", fontsize);
             mySolidBrush = new System.Drawing.SolidBrush(backgroundcolor);
             formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
 
@@ -49,10 +49,10 @@ namespace Commodore64 {
                     // px tall, and the first cell sits two cells in from the origin. For example,
                     // textx 56 and texty 45 give column 2, row 1. A position left of 28 or above
                     // 30 gives a negative index and throws.
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(j, 1);
                     // The colour grid is kept in step with the character grid and stores the
                     // colour number as text.
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -85,10 +85,10 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
                     // An erased cell gets a space in both grids, so the colour grid shows no
                     // colour there.
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
 
                     textx = textx - 14;
 
@@ -118,8 +118,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -139,8 +139,8 @@ namespace Commodore64 {
             {
                 // The output text is stored in the grids one character at a time. On screen it is
                 // drawn in a single DrawString call, without the typing delay.
-                this.screenarray[textx / 14 - 2, texty / 15 - 2] = someText.Substring(i, 1);
-                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / xspace - 2, texty / yspace - 2] = someText.Substring(i, 1);
+                this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -152,8 +152,8 @@ namespace Commodore64 {
             texty = texty + 30;
             for (int i = 0; i < "READY.".Length; i++)
             {
-                this.screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
-                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / xspace - 2, texty / yspace - 2] = "READY.".Substring(i, 1);
+                this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -192,7 +192,7 @@ namespace Commodore64 {
             System.Drawing.Graphics formGraphics = this.CreateGraphics();
             drawString = "";
             drawBrush = new System.Drawing.SolidBrush(cursorcolor);
-            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", 11);
+            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", fontsize);
             myPen = new System.Drawing.Pen(cursorcolor);
             mySolidBrush = new System.Drawing.SolidBrush(backgroundcolor);
             formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -208,8 +208,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -238,8 +238,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
 
                     textx = textx - 14;
 
@@ -268,8 +268,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -286,8 +286,8 @@ namespace Commodore64 {
 
             for (int i = 0; i < someText.Length; i++)
             {
-                this.screenarray[textx / 14 - 2, texty / 15 - 2] = someText.Substring(i, 1);
-                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / xspace - 2, texty / yspace - 2] = someText.Substring(i, 1);
+                this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -298,8 +298,8 @@ namespace Commodore64 {
             texty = texty + 30;
             for (int i = 0; i < "READY.".Length; i++)
             {
-                this.screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
-                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / xspace - 2, texty / yspace - 2] = "READY.".Substring(i, 1);
+                this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -338,7 +338,7 @@ namespace Commodore64 {
             System.Drawing.Graphics formGraphics = this.CreateGraphics();
             drawString = "";
             drawBrush = new System.Drawing.SolidBrush(cursorcolor);
-            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", 11);
+            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", fontsize);
             mySolidBrush = new System.Drawing.SolidBrush(backgroundcolor);
             formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
 
@@ -353,8 +353,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -381,8 +381,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
 
                     textx = textx - 14;
 
@@ -408,8 +408,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -425,8 +425,8 @@ namespace Commodore64 {
             texty = texty + 30;
             for (int i = 0; i < "READY.".Length; i++)
             {
-                this.screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
-                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / xspace - 2, texty / yspace - 2] = "READY.".Substring(i, 1);
+                this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;
@@ -469,7 +469,7 @@ namespace Commodore64 {
             System.Drawing.Graphics formGraphics = this.CreateGraphics();
             drawString = "";
             drawBrush = new System.Drawing.SolidBrush(cursorcolor);
-            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", 11);
+            System.Drawing.Font drawFont = new System.Drawing.Font("C64 Pro Mono", fontsize);
             mySolidBrush = new System.Drawing.SolidBrush(backgroundcolor);
             formGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
 
@@ -484,8 +484,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -512,8 +512,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(" ", drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = " ";
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = " ";
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = " ";
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = " ";
 
                     textx = textx - 14;
 
@@ -544,8 +544,8 @@ namespace Commodore64 {
                     PointF point1 = new PointF(textx, texty);
                     formGraphics.DrawString(textstring.Substring(j, 1), drawFont, drawBrush, point1);
 
-                    this.screenarray[textx / 14 - 2, texty / 15 - 2] = textstring.Substring(j, 1);
-                    this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                    this.screenarray[textx / xspace - 2, texty / yspace - 2] = textstring.Substring(j, 1);
+                    this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
 
                     textx = textx + 14;
 
@@ -560,8 +560,8 @@ namespace Commodore64 {
             texty = texty + 30;
             for (int i = 0; i < "READY.".Length; i++)
             {
-                this.screenarray[textx / 14 - 2, texty / 15 - 2] = "READY.".Substring(i, 1);
-                this.colorarray[textx / 14 - 2, texty / 15 - 2] = this.setcursorcolor.ToString();
+                this.screenarray[textx / xspace - 2, texty / yspace - 2] = "READY.".Substring(i, 1);
+                this.colorarray[textx / xspace - 2, texty / yspace - 2] = this.setcursorcolor.ToString();
                 textx = textx + 14;
             }
             textx = starttextx;

@@ -454,7 +454,7 @@ namespace Commodore64
             // Create a Brush object to draw with
             SolidBrush drawBrush = new SolidBrush(cursorcolor);
 
-            Font font = new Font("C64 Pro Mono", 11);
+            Font font = new Font("C64 Pro Mono", fontsize);
             
             int paintx = starttextx;
             int painty = starttexty;
@@ -939,7 +939,7 @@ namespace Commodore64
             // Create a Brush object to draw with
             drawBrush = new SolidBrush(cursorcolor);
 
-            Font font = new Font("C64 Pro Mono", 11);
+            Font font = new Font("C64 Pro Mono", fontsize);
             
             mySolidBrush = new SolidBrush(backgroundcolor);
             drawGraphics.FillRectangle(mySolidBrush, textx + 2, texty, x2, y2);
@@ -956,8 +956,8 @@ namespace Commodore64
                     
                     
                     drawGraphics.DrawString(line.Substring(i,1), font, drawBrush, drawPoint);
-                    screenarray[textx / 14 - 2, texty / 15 - 2] = line.Substring(i,1);
-                    colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                    screenarray[textx / xspace - 2, texty / yspace - 2] = line.Substring(i,1);
+                    colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                     textx = textx + 14;
                     
                     int tsp = rand.Next(200, 900);
@@ -976,8 +976,8 @@ namespace Commodore64
             
             for (int i = 0; i < line1.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = line1.Substring(i,1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = line1.Substring(i,1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
@@ -995,8 +995,8 @@ namespace Commodore64
             
             for (int i = 0; i < line2.Length; i++)
             {
-                screenarray[textx / 14 - 2, texty / 15 - 2] = line2.Substring(i,1);
-                colorarray[textx / 14 - 2, texty / 15 - 2] = setcursorcolor.ToString();
+                screenarray[textx / xspace - 2, texty / yspace - 2] = line2.Substring(i,1);
+                colorarray[textx / xspace - 2, texty / yspace - 2] = setcursorcolor.ToString();
                 textx = textx + 14;
             }
             
