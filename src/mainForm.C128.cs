@@ -47,7 +47,7 @@ namespace Commodore64
                     Point dp = new Point(textx, texty);
                     g.DrawString(t.Substring(s, 1), drawFont, drawBrush, dp);
                     // Grid cell from pixel position: column = (textx - textxabs) / xspace and row
-                    // = (texty - textyabs) / yspace. For example, with xspace 16, a textx 48 past
+                    // = (texty - textyabs) / yspace. For example, with xspace 14, a textx 42 past
                     // the margin gives column 3. The result must stay within 0..39 and 0..24, or
                     // the array index throws.
                     screenarray[(textx - textxabs) / xspace, (texty - textyabs) / yspace] = t.Substring(s, 1);
@@ -863,8 +863,8 @@ namespace Commodore64
                 textx = textx + xspace;
             }
             textx = textxabs;
-            // Moves down two rows in total, together with the step at 789, which leaves a blank
-            // line under the heading.
+            // Moves down two rows in total, together with the step that follows, which leaves a
+            // blank line under the heading.
             texty = texty + yspace;
             somestring = line4;
             textx = textxabs;

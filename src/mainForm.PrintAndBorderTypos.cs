@@ -38,8 +38,8 @@ namespace Commodore64 {
                 {
                     mySolidBrush = new System.Drawing.SolidBrush(cursorcolor);
                     // Draws the cursor block one cell to the right of the character about to be
-                    // drawn. After textx moves on by 14, line 52 clears the same spot at textx +
-                    // 2.
+                    // drawn. After textx moves on by 14, the fill after the wait clears the same
+                    // spot at textx + 2.
                     formGraphics.FillRectangle(mySolidBrush, textx + 2 + 14, texty, x2, y2);
 
                     PointF point1 = new PointF(textx, texty);
@@ -71,7 +71,8 @@ namespace Commodore64 {
             for (int i = 0; i < textlist.Count; i++)
             {
                 // The 19-character typo line is erased back by 13 cells. That keeps PRINT and its
-                // trailing space (6 cells), which is where the 13-character line 86 is retyped.
+                // trailing space (6 cells), which is where the 13-character "HELLO WORLD" is
+                // retyped.
                 for (int j = 13; j > 0; j--)
                 {
                     // On the last backspace, no cursor block is drawn one cell to the left, so
@@ -462,7 +463,7 @@ namespace Commodore64 {
             if (randomtype == 3) { textlist.Add("POKR 53280," + setbordercolor.ToString()); }
             if (randomtype == 4) { textlist.Add("PPKE 53280," + setbordercolor.ToString()); }
 
-            // The typo line always starts at the left margin, so the full backspace in line 446
+            // The typo line always starts at the left margin, so the full backspace below
             // returns exactly to starttextx.
             textx = starttextx;
 

@@ -24,7 +24,7 @@ namespace Commodore64
         private PictureBox ataripictureBox;
         private List<string> textlist = new List<string>();
         
-        //SYSEM CONFIG
+        //SYSTEM CONFIG
         private string ver = "1.2";
         private int x1 = 30, y1 = 120, x2 = 14, y2 = 15, drawcursor = 0;
         private System.Random rand = new System.Random();
